@@ -438,7 +438,7 @@ namespace DiscScanner
 						ZOOMSPEEDCY = read.ReadInt32();
 						if (ZOOMSPEED  == 0)
 						{
-							ZOOMIMG = 1;
+							ZOOMSPEED = 1;
 						}
 					}
 					// This flag is read only to keep the stream aligned; SaveToFile always writes

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Collections;
 using System.Text;
-using TachoReader;
 
 
 namespace DiscScanner

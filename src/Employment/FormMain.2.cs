@@ -53,24 +53,57 @@ namespace Employment
                 return;
             }
             ArrayList eventlist = new ArrayList();
-            bool is_active = false;
-
             ArrayList specificconditionlist = new ArrayList();
 
-            DateTime mindt = DateTime.MinValue;
-            DateTime maxdt = DateTime.MaxValue;
-
             // Pickers are read in order and the first hidden one ends the list, so the visible
-            // pickers must form a leading run. mindt takes the first visible value and maxdt the
-            // last, not the smallest and largest, so the bounds below depend on the pickers being
-            // in time order.
+            // pickers must form a leading run.
+            ArrayList times = new ArrayList();
+            ArrayList types = new ArrayList();
             for (int i = 0; i < EVENTSCOUNT; i++)
             {
                 if (!this.DateTimePickerEVENTS[i].Visible)
                 {
                     break;
                 }
-                DateTime dt = this.DateTimePickerEVENTS[i].Value;
+                times.Add(this.DateTimePickerEVENTS[i].Value);
+                types.Add(this.ComboBoxEVENTS[i].SelectedIndex);
+            }
+            this.CreateEventList(times, types, eventlist, specificconditionlist);
+
+            // The same eventlist and specificconditionlist go into every day's record. Only the
+            // dates differ between records.
+            for (int i = 0; i < days.Count; i++)
+            {
+                this.UploadDay(card_id, driver_name, (DateTime)days[i], this.GPS_LICENSEPLATE, eventlist, specificconditionlist);
+            }
+            this.ProcessUploads();
+            // These steps and the info message run after every processing attempt, whatever its
+            // outcome.
+            this.formcalendar_dataentry.ClearSelection();
+            this.ShowFirstEvent();
+            MessageBox.Show(this.RES.GetString(this.RES.INFO_UPLOAD_DATA), this.RES.GetString(this.RES.HEADER_UPLOAD_DATA), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+
+            // Cleared so the next upload is THM unless a plate is set again. The early returns
+            // above leave the plate as it was.
+            this.GPS_LICENSEPLATE = "";
+        }
+
+        /// <summary>
+        /// Fills eventlist and specificconditionlist of one day's record from the event times and
+        /// their type indexes (the event combo boxes' order: 0 Rest, 1 Aviability, 2 Work, 3 Drive).
+        /// </summary>
+        private void CreateEventList(ArrayList times, ArrayList types, ArrayList eventlist, ArrayList specificconditionlist)
+        {
+            bool is_active = false;
+
+            DateTime mindt = DateTime.MinValue;
+            DateTime maxdt = DateTime.MaxValue;
+
+            // mindt takes the first value and maxdt the last, not the smallest and largest, so
+            // the bounds below depend on the times being in time order.
+            for (int i = 0; i < times.Count; i++)
+            {
+                DateTime dt = (DateTime)times[i];
                 if (mindt == DateTime.MinValue)
                     mindt = dt;
                 maxdt = dt;
@@ -81,7 +114,7 @@ namespace Employment
                 // adds WORKTIME_END. Example: Rest, Drive, Work, Rest gives BEGIN at Drive and END
                 // at the last Rest, because Work after Drive changes nothing. An index outside
                 // 0..3 adds no event.
-                switch (this.ComboBoxEVENTS[i].SelectedIndex)
+                switch ((int)types[i])
                 {
                     case 0: // Rest
                         if (is_active)
@@ -119,16 +152,18 @@ namespace Employment
             specificconditionlist.Add(new DiscDATA.stSpecificCondition(mdt, "OUT_OF_SCOPE_BEGIN"));
             double Mdt = DateTools.MyMinuteToAngle(DateTools.MyMinutesOfDate(maxdt));
             specificconditionlist.Add(new DiscDATA.stSpecificCondition(Mdt, "OUT_OF_SCOPE_END"));
+        }
 
-            // The same eventlist and specificconditionlist go into every day's record. Only the
-            // dates differ between records.
-            for (int i = 0; i < days.Count; i++)
-            {
-                DateTime dt = (DateTime)days[i];
+        /// <summary>
+        /// Uploads the record of one day of the driver and shows the server's answer when it is
+        /// not a success.
+        /// </summary>
+        private void UploadDay(string card_id, string driver_name, DateTime dt, string licenseplate, ArrayList eventlist, ArrayList specificconditionlist)
+        {
                 DiscDATA discdata;
-                // An empty GPS_LICENSEPLATE makes the record THM with an empty vehicle1. Otherwise
+                // An empty licenseplate makes the record THM with an empty vehicle1. Otherwise
                 // it is GPS, and vehicle1 holds the plate in square brackets, e.g. "[AB123]".
-                if (this.GPS_LICENSEPLATE == "")
+                if (licenseplate == "")
                 {
                     discdata = new DiscDATA("THM", eventlist, specificconditionlist);
                 }
@@ -143,9 +178,9 @@ namespace Employment
                 discdata.finish_date = dt;
                 discdata.start_time = dt.Date;
                 discdata.image_send = false;
-                if (this.GPS_LICENSEPLATE != "")
+                if (licenseplate != "")
                 {
-                    discdata.vehicle1 = "[" + this.GPS_LICENSEPLATE + "]";
+                    discdata.vehicle1 = "[" + licenseplate + "]";
                 }
                 else
                 {
@@ -191,8 +226,8 @@ namespace Employment
                     }
                     // Whatever the reply is, and also after a caught exception, the loop goes on
                     // to the next day. A failed day stops neither the other days nor the
-                    // processing request below.
-                    continue;
+                    // processing request after them.
+                    return;
                 }
                 catch (Exception exception)
                 {
@@ -200,8 +235,14 @@ namespace Employment
                     this.RawLog("SendRequestUploadDisk  exception: " + exception.Message);
                     MessageBox.Show(exception.Message, this.RES.GetString(this.RES.ERROR_COMMUNICATION), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
+        }
 
-            }
+        /// <summary>
+        /// Asks the server to process the uploaded records and shows its answer when it is not a
+        /// success.
+        /// </summary>
+        private void ProcessUploads()
+        {
             // The processing request is sent once, after all days, whether or not the uploads
             // succeeded.
             string s = "";
@@ -230,15 +271,6 @@ namespace Employment
                 this.RawLog("SendRequestProcessingDisks exception: " + exception2.Message);
                 MessageBox.Show(exception2.Message, this.RES.GetString(this.RES.ERROR_COMMUNICATION), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            // These steps and the info message run after every processing attempt, whatever its
-            // outcome.
-            this.formcalendar_dataentry.ClearSelection();
-            this.ShowFirstEvent();
-            MessageBox.Show(this.RES.GetString(this.RES.INFO_UPLOAD_DATA), this.RES.GetString(this.RES.HEADER_UPLOAD_DATA), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-
-            // Cleared so the next upload is THM unless a plate is set again. The early returns
-            // above leave the plate as it was.
-            this.GPS_LICENSEPLATE = "";
         }
 
         //

@@ -389,10 +389,12 @@ namespace Employment
 						ill1b.Delegacy_creator_overall = "PRG";
 					}
 				}
-				// The same clipping for the end of the last period. ill12 is its first line and
-				// illL2 its last. When there is only one period, both clippings act on it.
+				// The same clipping for the end of the last period. ill12 is its first line still
+				// shown (the second when the start clipping above hid the first, whose begin lies
+				// before the month) and illL2 its last. When there is only one period, both
+				// clippings act on it.
 				ArrayList inner2 = (ArrayList)delegacylist[delegacylist.Count - 1];
-				DelegacyInfoLine ill12 = (DelegacyInfoLine)inner2[0];
+				DelegacyInfoLine ill12 = (DelegacyInfoLine)inner2[((DelegacyInfoLine)inner2[0]).Visible_overall ? 0 : 1];
 				DelegacyInfoLine illL2 = (DelegacyInfoLine)inner2[inner2.Count - 1];
 				DelegacyInfoItem ill12b = illL2.ItemBegin;
 				DelegacyInfoItem ill12e = illL2.ItemEnd;

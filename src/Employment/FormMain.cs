@@ -22,7 +22,6 @@ using System.Xml.Serialization;
 using System.Data.OleDb;
 
 using DiscScanner;
-using BasicAuthentication;
 
 namespace Employment
 {
