@@ -258,7 +258,8 @@ namespace Employment
 		/// card id or the name as the lists show it; the type is REST, AVAILABILITY, WORK,
 		/// DRIVING or its text in the event lists. A first row that isn't an event is a header.
 		/// Bad rows and unknown or ambiguous names are listed with the question whether to skip
-		/// them and go on; a driver-day that breaks a CheckEvents rule is skipped with its warning.
+		/// them and go on; a driver-day that breaks a CheckEvents rule is skipped and listed with
+		/// its rule's warning.
 		/// </summary>
 		private void AddFromRows(List<string[]> rows, bool work30)
 		{
@@ -312,9 +313,15 @@ namespace Employment
 				MessageBox.Show(this.RES.GetString(this.RES.WARNING_BAD_CSV), header, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
-			if (badlines.Count > 0 && MessageBox.Show(this.RES.GetString(this.RES.WARNING_BAD_CSV_LINE) + " " + string.Join(", ", badlines) + "\n\n" + this.RES.GetString(this.RES.QUESTION_BAD_CSV_LINE),
+			if (badlines.Count > 0 && MessageBox.Show(this.RES.GetString(this.RES.QUESTION_BAD_CSV_LINE) + "\n\n" + string.Join(", ", badlines),
 				header, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
-			if (suspicious.Count > 0 && MessageBox.Show(this.RES.GetString(this.RES.WARNING_SUSPICIOUS_DRIVERNAME_IN_CSV) + "\n" + string.Join("\n", suspicious) + "\n\n" + this.RES.GetString(this.RES.QUEASTION_SUSPICIOUS_DRIVERNAME_IN_CSV),
+			// Unknown names are asked about while other drivers' days remain, else only told.
+			if (suspicious.Count > 0 && days.Count == 0)
+			{
+				MessageBox.Show(this.RES.GetString(this.RES.WARNING_SUSPICIOUS_DRIVERNAME_IN_CSV) + "\n\n" + string.Join("\n", suspicious), header, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
+			if (suspicious.Count > 0 && MessageBox.Show(this.RES.GetString(this.RES.QUEASTION_SUSPICIOUS_DRIVERNAME_IN_CSV) + "\n\n" + string.Join("\n", suspicious),
 				header, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
 
 			List<string> skipped = new List<string>();
@@ -348,7 +355,7 @@ namespace Employment
 			}
 			if (skipped.Count > 0)
 			{
-				MessageBox.Show(string.Join("\n", skipped), header, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(this.RES.GetString(this.RES.WARNING_BAD_CSV_LINE) + "\n\n" + string.Join("\n", skipped), header, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 			if (!uploaded) return;
 			this.ProcessUploads();

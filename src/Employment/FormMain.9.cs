@@ -84,9 +84,12 @@ namespace Employment
 					// With one period clipped at both edges LastDays wins: FirstDays is counted
 					// before the end is clipped.
 					if (index == periods.Count - 1 && LastDays > 0) length = LastDays;
-					int days = (int)Math.Floor(length);
-					double resthours = (length - days) * 24.0;
-					if (HOUR8 ? resthours >= 8.0 : resthours > 0.0) days++;
+					// Through TimeSpan (whole milliseconds), so 2 days 8 hours leaves 8 hours, not
+					// 7.999... as the double would.
+					TimeSpan span = TimeSpan.FromDays(length);
+					int days = span.Days;
+					TimeSpan rest = span - TimeSpan.FromDays(days);
+					if (HOUR8 ? rest >= TimeSpan.FromHours(8) : rest > TimeSpan.Zero) days++;
 					line.SubItems.Add(days.ToString());
 					line.SubItems.Add((days * DAYCHARGE).ToString());
 				}
