@@ -628,7 +628,7 @@ namespace DiscScanner
 							Shaping2.Overspeed overspeed = (Shaping2.Overspeed)overspeeds[i];
 							bw.Write(overspeed.angle_begin);
 							bw.Write(overspeed.angle_end);
-							bw.Write(overspeed.speed_limit);
+							bw.Write((int)overspeed.speed_limit);
 							bw.Write(overspeed.speed_max);
 							bw.Write(overspeed.speed_avg);
 						}

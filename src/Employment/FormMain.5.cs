@@ -342,6 +342,7 @@ namespace Employment
 			ArrayList egyEvents = new ArrayList();
 			GpsEvent prevEvent = null;
 			double prevSpeed = 0;
+			DateTime lastRead = DateTime.MinValue;
 			for (int i = 0; i < lLts.Count; i++)
 			{
 				XmlNode node = lLts.Item(i);
@@ -372,6 +373,7 @@ namespace Employment
 				// Convert.ToInt32 rounds half to even, so 9.5 becomes 10 and counts as driving,
 				// while 10.5 also becomes 10.
 				int speedVal = Convert.ToInt32(Double.Parse(speed));
+				lastRead = datelocal;
 				
 				if (i == 0)
 				{
@@ -412,13 +414,15 @@ namespace Employment
 				
 				prevSpeed = speedVal;
 			}
-			// Each event ends where the next one starts. The last event's end is not set here.
+			// Each event ends where the next one starts, and the last event at the last position
+			// read.
 			for (int i = 0; i < egyEvents.Count - 1; i++)
 			{
 				GpsEvent e1 = (GpsEvent)egyEvents[i];
 				GpsEvent e2 = (GpsEvent)egyEvents[i+1];
 				e1.IdopontEnd = e2.Idopont;
 			}
+			if (egyEvents.Count > 0) ((GpsEvent)egyEvents[egyEvents.Count - 1]).IdopontEnd = lastRead;
 
 			// Drops events that ended before the selected day. The first one left is then clamped
 			// to start at midnight.

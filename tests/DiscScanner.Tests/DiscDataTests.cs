@@ -62,6 +62,7 @@ namespace DiscScanner.Tests
 			record.driver_name = "Anna Kovacs";
 			record.ZOOMIMG = 3;
 			record.ZOOMSPEED = 0;
+			record.overspeeds.Add(new Shaping2.Overspeed(0.1, 0.2, 90, 101, 95));
 			record.SaveToFile(false);
 			using (Bitmap back = Picture(30, 40))
 				record.AddBackSide(back);
@@ -70,6 +71,7 @@ namespace DiscScanner.Tests
 			Assert.Equal(new object[] { "D1", "IMG1", "SCAN", 35, true, 3, 1 },
 				new object[] { read.driver_id, read.image_id, read.Source, read.Kilometer, read.duplex, read.ZOOMIMG, read.ZOOMSPEED });
 			Assert.Equal(record.events2, read.events2);
+			Assert.Equal(record.overspeeds, read.overspeeds);
 			// The two sides were stored side by side and come back apart.
 			Assert.Equal(new Size(60, 40), read.bitmaprotate_original.Size);
 			Assert.Equal(new Size(30, 40), read.bitmaprotate_backside.Size);

@@ -15,7 +15,8 @@ namespace Employment.Tests
 		static readonly DateTime Day1 = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1);
 
 		static readonly string Data = MainWindowTests.Cards.Replace("\"positions\":[]", "\"positions\":["
-			+ Pos(6, 0, "0.0") + "," + Pos(6, 30, "55.5") + "," + Pos(8, 0, "60.0") + "," + Pos(8, 30, "0.0") + "]");
+			+ Pos(6, 0, "0.0") + "," + Pos(6, 30, "55.5") + "," + Pos(8, 0, "60.0") + "," + Pos(8, 30, "0.0") + ","
+			+ Pos(30, 10, "50.0") + "," + Pos(31, 0, "0.0") + "," + Pos(45, 30, "60.0") + "," + Pos(48, 10, "70.0") + "]");
 
 		static string Pos(int hour, int minute, string speed)
 		{
@@ -155,6 +156,12 @@ namespace Employment.Tests
 				h.AnswerDialogs(f => false, () => h.Call("label45_Click", null, EventArgs.Empty));
 				Assert.Equal(new[] { "06:30 3", "08:30 0" }, Rows(h));
 				Assert.Equal("ABC123", h.Get<string>("GPS_LICENSEPLATE"));
+				// On the next day a drive still running past midnight gets a closing rest at 23:59.
+				foreach (Button day in Descendants(h.Get<FormCalendar>("formcalendar_dataentry")).OfType<Button>()
+					.Where(b => Day1.Equals(b.Tag) || Day1.AddDays(1).Equals(b.Tag)).ToArray())
+					day.PerformClick();
+				h.AnswerDialogs(f => false, () => h.Call("label45_Click", null, EventArgs.Empty));
+				Assert.Equal(new[] { "06:10 3", "07:00 0", "21:30 3", "23:59 0" }, Rows(h));
 			}
 		}
 
