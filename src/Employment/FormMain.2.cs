@@ -55,19 +55,9 @@ namespace Employment
             ArrayList eventlist = new ArrayList();
             ArrayList specificconditionlist = new ArrayList();
 
-            // Pickers are read in order and the first hidden one ends the list, so the visible
-            // pickers must form a leading run.
             ArrayList times = new ArrayList();
             ArrayList types = new ArrayList();
-            for (int i = 0; i < EVENTSCOUNT; i++)
-            {
-                if (!this.DateTimePickerEVENTS[i].Visible)
-                {
-                    break;
-                }
-                times.Add(this.DateTimePickerEVENTS[i].Value);
-                types.Add(this.ComboBoxEVENTS[i].SelectedIndex);
-            }
+            this.ReadEventRows(times, types);
             this.CreateEventList(times, types, eventlist, specificconditionlist);
 
             // The same eventlist and specificconditionlist go into every day's record. Only the
@@ -86,6 +76,24 @@ namespace Employment
             // Cleared so the next upload is THM unless a plate is set again. The early returns
             // above leave the plate as it was.
             this.GPS_LICENSEPLATE = "";
+        }
+
+        /// <summary>
+        /// Adds the shown rows' times and type indexes to times and types.
+        /// </summary>
+        private void ReadEventRows(ArrayList times, ArrayList types)
+        {
+            // Pickers are read in order and the first hidden one ends the list, so the visible
+            // pickers must form a leading run.
+            for (int i = 0; i < EVENTSCOUNT; i++)
+            {
+                if (!this.DateTimePickerEVENTS[i].Visible)
+                {
+                    break;
+                }
+                times.Add(this.DateTimePickerEVENTS[i].Value);
+                types.Add(this.ComboBoxEVENTS[i].SelectedIndex);
+            }
         }
 
         /// <summary>

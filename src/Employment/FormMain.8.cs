@@ -106,11 +106,7 @@ namespace Employment
 		{
 			ArrayList times = new ArrayList();
 			ArrayList types = new ArrayList();
-			for (int i = 0; i < this.CountEventRows(); i++)
-			{
-				times.Add(this.DateTimePickerEVENTS[i].Value);
-				types.Add(this.ComboBoxEVENTS[i].SelectedIndex);
-			}
+			this.ReadEventRows(times, types);
 			string warning = this.CheckEvents(times, types);
 			if (warning == "") return true;
 			MessageBox.Show(this.RES.GetString(warning), this.APPHEADER, MessageBoxButtons.OK, MessageBoxIcon.Warning);
