@@ -12,9 +12,10 @@ namespace DiscScanner.Tests
 	{
 		static readonly DateTime Day = DateTime.Today.AddDays(-10);
 
-		static string TempDir()
+		/// <summary>A new empty folder, its path ending in the separator.</summary>
+		internal static string TempDir()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "discdata-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+			string dir = Path.Combine(Path.GetTempPath(), "discscanner-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
 			Directory.CreateDirectory(dir);
 			return dir;
 		}

@@ -8,13 +8,6 @@ namespace DiscScanner.Tests
 {
 	public class MemoryTests
 	{
-		static string TempDir()
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "memory-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-			Directory.CreateDirectory(dir);
-			return dir;
-		}
-
 		static string[] Offer(DataDiscScanner data, string box, string text)
 		{
 			using (ListBox list = new ListBox())
@@ -27,7 +20,7 @@ namespace DiscScanner.Tests
 		[Fact]
 		public void DriversVehiclesPlacesAndTrailersAreRememberedAndOffered()
 		{
-			string dir = TempDir();
+			string dir = DiscDataTests.TempDir();
 			DataDiscScanner data = new DataDiscScanner(dir, new Country());
 			data.AddDriver(" D1; ", "Janos Kovacs");
 			data.AddVehicle("ABC-123");
@@ -57,7 +50,7 @@ namespace DiscScanner.Tests
 		[Fact]
 		public void TypeAheadMatchesAnyWordUntilTheTextHasASpace()
 		{
-			DataDiscScanner data = new DataDiscScanner(TempDir(), new Country());
+			DataDiscScanner data = new DataDiscScanner(DiscDataTests.TempDir(), new Country());
 			data.AddDriver("D1", "Janos Kovacs");
 			data.AddDriver("D2", "Kovacs Bela");
 			data.AddDriver("D3", "Kovacs Bela");
@@ -69,7 +62,7 @@ namespace DiscScanner.Tests
 		[Fact]
 		public void SimilarPlatesIgnoreCaseAndSeparatorsAndPlacesAreKeptOnce()
 		{
-			DataDiscScanner data = new DataDiscScanner(TempDir(), new Country());
+			DataDiscScanner data = new DataDiscScanner(DiscDataTests.TempDir(), new Country());
 			data.AddVehicle("ab-12/3");
 			Assert.True(data.IsSimilarVehicle("AB 12_3"));
 			Assert.False(data.IsVehicle("AB 12_3"));

@@ -10,13 +10,6 @@ namespace DiscScanner.Tests
 {
 	public class TerminalIDsTests
 	{
-		static string TempDir()
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "terminals-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-			Directory.CreateDirectory(dir);
-			return dir;
-		}
-
 		static void Write(string path, params string[] commentsAndIds)
 		{
 			using (BinaryWriter w = new BinaryWriter(File.Create(path)))
@@ -84,7 +77,7 @@ namespace DiscScanner.Tests
 		[Fact]
 		public void TheManagerMergesAddsModifiesCountsDeletesAndSelects()
 		{
-			string aetr = TempDir(), app = TempDir(), work = TempDir();
+			string aetr = DiscDataTests.TempDir(), app = DiscDataTests.TempDir(), work = DiscDataTests.TempDir();
 			Write(aetr + "terminals.bin", "North", "T1", "South", "T2");
 			Write(app + "terminals.bin", "copy", "T2", "East", "T3");
 			Directory.CreateDirectory(work + "T1/disc1");
@@ -112,7 +105,7 @@ namespace DiscScanner.Tests
 		[Fact]
 		public void TheFirstIdAddedIsActiveAndDeletingTheActiveOneClearsIt()
 		{
-			string aetr = TempDir();
+			string aetr = DiscDataTests.TempDir();
 			using (FormTerminalIDs form = new FormTerminalIDs(null, aetr, aetr, aetr + "x.ini", "", "", new ClassStringResources("DiscScanner")))
 			{
 				form.Show();
@@ -132,7 +125,7 @@ namespace DiscScanner.Tests
 		[Fact]
 		public void AnActiveIdMissingFromTheListIsAddedAndSaved()
 		{
-			string aetr = TempDir();
+			string aetr = DiscDataTests.TempDir();
 			Write(aetr + "terminals.bin", "North", "T1");
 			using (new FormTerminalIDs(null, aetr, aetr, aetr + "x.ini", "T7", "", new ClassStringResources("DiscScanner")))
 			{
