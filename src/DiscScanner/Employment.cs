@@ -853,7 +853,7 @@ namespace DiscScanner
             try 
             {
                 s = rm.GetString(Key);
-                if (s=="")
+                if (string.IsNullOrEmpty(s))
                     s = "*"+Key+"*";
             }
             catch

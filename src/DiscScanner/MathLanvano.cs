@@ -12,18 +12,16 @@ namespace DiscScanner
 		
 		public static double Sin(double x)
 		{
-			// A single wrap brings x only into about [-pi, pi], so inputs beyond 3*pi stay out of
-			// that range.
-			if (x > Math.PI) x -= Math.PI*2;
-			if (x < -Math.PI) x += Math.PI*2;
+			// Whole turns are taken off until x lies in [-pi, pi].
+			while (x > Math.PI) x -= Math.PI*2;
+			while (x < -Math.PI) x += Math.PI*2;
 			double mx2 = -1*x*x;
 			int num = 1;
 			double dsin = x;
 			double a = dsin / fac[num];
 			double sum = a;
-			// && binds tighter than ||, so the term cap applies only to negative terms; a positive
-			// term above PRECISION keeps the loop going.
-			while (a > PRECISION || a < -PRECISION && num < 2*10-1) {
+			// The term cap applies to positive and negative terms alike.
+			while ((a > PRECISION || a < -PRECISION) && num < 2*10-1) {
 				num += 2;
 				dsin *= mx2;
 				// Terms grow as x^n/n!; num advances by 2 and must stay at most 20 to index fac.
@@ -35,15 +33,15 @@ namespace DiscScanner
 		
 		public static double Cos(double x)
 		{
-			if (x > Math.PI) x -= Math.PI*2;
-			if (x < -Math.PI) x += Math.PI*2;
+			while (x > Math.PI) x -= Math.PI*2;
+			while (x < -Math.PI) x += Math.PI*2;
 			double mx2 = -1*x*x;
 			int num = 0;
 			double dcos = 1;
 			double a = dcos / fac[num];
 			double sum = a;
 			// The series starts at 1 and goes through even powers, each term negated.
-			while (a > PRECISION || a < -PRECISION && num < 2*10-1) {
+			while ((a > PRECISION || a < -PRECISION) && num < 2*10-1) {
 				num += 2;
 				dcos *= mx2;
 				a = dcos / fac[num];

@@ -183,11 +183,12 @@ namespace DiscScanner
 		/// <summary> Сalculate the brightness of the color </summary>
 		public static int CalcBrightness(int value)
 		{
-			// The top byte is masked off, so the alpha or unused channel never changes the result.
+			// The top byte is masked off, so the alpha or unused channel never changes the result;
+			// the low byte is blue, as in a 32-bit bitmap.
 			int data = value & 0x0FFFFFF;
-			int r = (data) & 0xFF;
+			int r = (data >> 16) & 0xFF;
 			int g = (data >> 8) & 0xFF;
-			int b = (data >> 16) & 0xFF;
+			int b = (data) & 0xFF;
 			// The weighted root of squares keeps the result within 0..255; pure white gives about
 			// sqrt(65025) = 255.
 			int brightness = (int)Math.Sqrt((0.241 * r * r + 0.691 * g * g + 0.068 * b * b));
@@ -745,10 +746,9 @@ namespace DiscScanner
 			byte[][] dst = JaggedArrayOfByte(width2, height2);
 			for (int x = 0; x < width2; x++) {
 				for (int y = 0; y < height2; y++) {
-					// For QX > 1 the last column can round past width-1 and index out of range,
-					// because no clamp is applied.
-					int xx = (int)Math.Round(x / QX, MidpointRounding.AwayFromZero);
-					int yy = (int)Math.Round(y / QY, MidpointRounding.AwayFromZero);
+					// For QX > 2 the last column rounds to width, so it is held at width-1.
+					int xx = Math.Min((int)Math.Round(x / QX, MidpointRounding.AwayFromZero), width - 1);
+					int yy = Math.Min((int)Math.Round(y / QY, MidpointRounding.AwayFromZero), height - 1);
 					dst[x][y] = array[xx][yy];
 				}
 			}

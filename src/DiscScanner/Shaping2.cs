@@ -1511,7 +1511,7 @@ namespace DiscScanner
 						}
 					}
 					else
-					if (tDATAZONE[i][j] != (byte)BLUE)
+					if ((tDATAZONE[i][j] != (byte)BLUE) && (tLINEWHITE[j] != (byte)WHITE))
 					{
 						tLINEWHITE[j] = (byte)WHITE;
 						NW++;

@@ -93,16 +93,17 @@ namespace Employment
         private void SAVETEAMPLATES()
         {
             // Clearing all 100 sections first removes leftovers when the list shrinks. The
-            // remaining templates are renumbered from Template1.
+            // remaining templates are renumbered from Template1; as loading, writing stops at 100
+            // templates of 30 items.
             DELETEAMPLATES();
-            for (int i = 0; i < templates.Count; i++)
+            for (int i = 0; i < templates.Count && i < MAXNUMTEMPLATE; i++)
             {
                 string section = "Template" + (i + 1);
                 InfoTemplate info = templates[i];
                 string name = info.name;
                 List<InfoTemplateItem> items = info.items;
                 ini.SetValue(section, "name", name);
-                for (int j = 0; j < items.Count; j++)
+                for (int j = 0; j < items.Count && j < MAXNUMTEMPLATEITEM; j++)
                 {
                     string key = "Item" + (j + 1);
                     InfoTemplateItem item = items[j];

@@ -465,43 +465,43 @@ namespace Employment
                     if (!alert)
                     {
                         e.Graphics.FillRectangle(
-                            new SolidBrush(SystemColors.Highlight), e.Bounds);
+                            SystemBrushes.Highlight, e.Bounds);
                     }
                     if (alert)
                     {
                         e.Graphics.FillRectangle(
-                            new SolidBrush(System.Drawing.Color.Yellow), e.Bounds);
+                            System.Drawing.Brushes.Yellow, e.Bounds);
                     }
                     e.Graphics.DrawString(e.SubItem.Text,
-                        e.Item.Font, new SolidBrush(SystemColors.HighlightText), e.Bounds.Location);
+                        e.Item.Font, SystemBrushes.HighlightText, e.Bounds.Location);
                     return;
                 }
                 if (!alert)
                 {
                     e.Graphics.FillRectangle(
-                        new SolidBrush(SystemColors.InactiveCaption), e.Bounds);
+                        SystemBrushes.InactiveCaption, e.Bounds);
                 }
                 if (alert)
                 {
                     e.Graphics.FillRectangle(
-                        new SolidBrush(System.Drawing.Color.Yellow), e.Bounds);
+                        System.Drawing.Brushes.Yellow, e.Bounds);
                 }
                 e.Graphics.DrawString(e.SubItem.Text,
-                    e.Item.Font, new SolidBrush(SystemColors.InactiveCaptionText), e.Bounds.Location);
+                    e.Item.Font, SystemBrushes.InactiveCaptionText, e.Bounds.Location);
                 return;
             }
             if (alert)
             {
                 e.Graphics.FillRectangle(
-                    new SolidBrush(System.Drawing.Color.Yellow), e.Bounds);
+                    System.Drawing.Brushes.Yellow, e.Bounds);
             }
             if (!alert)
             {
-                e.Graphics.FillRectangle(
-                    new SolidBrush(e.Item.BackColor), e.Bounds);
+                using (SolidBrush brush = new SolidBrush(e.Item.BackColor))
+                    e.Graphics.FillRectangle(brush, e.Bounds);
             }
-            e.Graphics.DrawString(e.SubItem.Text,
-                e.Item.Font, new SolidBrush(w.ForeColor), e.Bounds.Location);
+            using (SolidBrush brush = new SolidBrush(w.ForeColor))
+                e.Graphics.DrawString(e.SubItem.Text, e.Item.Font, brush, e.Bounds.Location);
         }
 
         private void listView_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)

@@ -841,21 +841,25 @@ namespace Employment
 				}
 			}
 
-			e.Graphics.FillRectangle(new SolidBrush(colorBackground), e.Bounds);
+			using (SolidBrush brush = new SolidBrush(colorBackground))
+				e.Graphics.FillRectangle(brush, e.Bounds);
 
 			// Columns 0 and 2 are left aligned, 1, 3 and 9 centred, and 4 to 8 and 10 right
 			// aligned. Any other column gets its background but no text.
 			if (e.ColumnIndex == 0 || e.ColumnIndex == 2)
 			{
-				e.Graphics.DrawString(e.SubItem.Text, listView.Font, new SolidBrush(colorText), e.Bounds, formatLeft);
+				using (SolidBrush brush = new SolidBrush(colorText))
+					e.Graphics.DrawString(e.SubItem.Text, listView.Font, brush, e.Bounds, formatLeft);
 			}
 			if (e.ColumnIndex == 1 || e.ColumnIndex == 3 || e.ColumnIndex == 9)
 			{
-				e.Graphics.DrawString(e.SubItem.Text, listView.Font, new SolidBrush(colorText), e.Bounds, formatCenter);
+				using (SolidBrush brush = new SolidBrush(colorText))
+					e.Graphics.DrawString(e.SubItem.Text, listView.Font, brush, e.Bounds, formatCenter);
 			}
 			if (e.ColumnIndex == 4 || e.ColumnIndex == 5 || e.ColumnIndex == 6 || e.ColumnIndex == 7 || e.ColumnIndex == 8 || e.ColumnIndex == 10)
 			{
-				e.Graphics.DrawString(e.SubItem.Text, listView.Font, new SolidBrush(colorText), e.Bounds, formatRight);
+				using (SolidBrush brush = new SolidBrush(colorText))
+					e.Graphics.DrawString(e.SubItem.Text, listView.Font, brush, e.Bounds, formatRight);
 			}
 
 			// The selection fill is drawn last, over the text.

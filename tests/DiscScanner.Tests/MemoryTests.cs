@@ -106,6 +106,7 @@ namespace DiscScanner.Tests
 			ClassStringResources res = new ClassStringResources("DiscScanner");
 			Assert.Equal("Everybody", res.GetString(res.EVERYBODY));
 			Assert.Equal("Sick leave", res.GetString(res.HOLIDAYTYPE_BETEG));
+			Assert.Equal("*NO_SUCH_KEY*", res.GetString("NO_SUCH_KEY"));
 			foreach (var field in typeof(ClassStringResources).GetFields().Where(f => f.FieldType == typeof(string)))
 				Assert.False(string.IsNullOrEmpty(res.GetString((string)field.GetValue(res))), field.Name);
 		}

@@ -118,12 +118,27 @@ namespace DiscScanner.Tests
 			// unscaled picture, one source pixel per 1/Q.
 			byte[][] half = PicTools2.Calibrate(PicTools2.ToWorkPlace(grey, 60), 0.5, 1);
 			Assert.Equal(new byte[] { 0, 1 }, half.Select(c => c[0]));
+			// Over twice the size the last column still takes the last source column.
+			Assert.Equal(1, PicTools2.Calibrate(PicTools2.ToWorkPlace(grey, 60), 3, 1)[11][0]);
+			// The low byte is blue: red (brightness 125) passes a threshold that blue (66) does not.
+			int[][] colours = { new[] { 0xFF0000 }, new[] { 0x0000FF } };
+			Assert.Equal(new byte[] { 1, 0 }, PicTools2.ToWorkPlace(colours, 140).Select(c => c[0]));
 			int[][] plane = PicTools2.JaggedArrayOfInt32(8, 8);
 			for (int x = 0; x < 8; x++)
 				for (int y = 0; y < 8; y++)
 					plane[x][y] = x * 10 + y;
 			int[][] cut = PicTools2.CorrectedCut(plane, new Shaping2.DiscPosition(2, 2, 5, 5), 0.5, 0.5, 2);
 			Assert.Equal(new[] { 22, 24, 42, 44 }, cut.SelectMany(c => c));
+		}
+
+		[Fact]
+		public void SineAndCosineTakeWholeTurnsOff()
+		{
+			foreach (double x in new[] { 4 * Math.PI, -4 * Math.PI, 3.5 * Math.PI, -3.5 * Math.PI })
+			{
+				Assert.Equal(Math.Sin(x), MathLanvano.Sin(x), 2);
+				Assert.Equal(Math.Cos(x), MathLanvano.Cos(x), 2);
+			}
 		}
 
 		[Fact]
@@ -176,6 +191,9 @@ namespace DiscScanner.Tests
 				marks[k].Item4 = 43;
 			Shaping2.SearchKilometerZoneOnDisk(DiscPicture.Strip(1000, 43, marks), out km);
 			Assert.Equal(25, km);
+			// A wide mark is counted once: its short rows end the wait only once each.
+			Shaping2.SearchKilometerZoneOnDisk(DiscPicture.Strip(1000, 43, (100, 108, 0, 27)), out km);
+			Assert.Equal(5, km);
 		}
 	}
 }
