@@ -69,7 +69,7 @@ namespace DiscExample
 			using (Graphics g = Graphics.FromImage(page))
 			{
 				g.Clear(Color.Black);
-				g.FillEllipse(Brushes.White, C - 726, C - 726, 1452, 1452);
+				g.FillEllipse(Brushes.White, C - Shaping2.SizeDisk / 2, C - Shaping2.SizeDisk / 2, Shaping2.SizeDisk, Shaping2.SizeDisk);
 				Arc(g, 8, 703, 40, 180);
 				Arc(g, 31, 359.5f, 40 + 6 * 15, 4 * 15);
 				Arc(g, 20, 354, 40 + 10 * 15, 15);

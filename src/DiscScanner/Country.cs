@@ -85,8 +85,8 @@ namespace DiscScanner {
 		public void FillComboBox (ComboBox combobox) {
 			combobox.Items.Clear ();
 			for (int i = 0; i < listCountry.Count; i++) {
-				stCountry stCountry = (stCountry)listCountry [i];
-				combobox.Items.Add (stCountry.name);
+				stCountry country = (stCountry)listCountry [i];
+				combobox.Items.Add (country.name);
 			}
 		}
 
@@ -96,9 +96,9 @@ namespace DiscScanner {
 		/// </summary>
 		public int GetId (string name) {
 			for (int i = 0; i < listCountry.Count; i++) {
-				stCountry stCountry = (stCountry)listCountry [i];
-				if (stCountry.name == name) {
-					return stCountry.id;
+				stCountry country = (stCountry)listCountry [i];
+				if (country.name == name) {
+					return country.id;
 				}
 			}
 			return NOCOUNTRY;
@@ -108,9 +108,9 @@ namespace DiscScanner {
 		/// </summary>
 		public string GetName (int id) {
 			for (int i = 0; i < listCountry.Count; i++) {
-				stCountry stCountry = (stCountry)listCountry [i];
-				if (stCountry.id == id) {
-					return stCountry.name;
+				stCountry country = (stCountry)listCountry [i];
+				if (country.id == id) {
+					return country.name;
 				}
 			}
 			return "";

@@ -27,12 +27,12 @@ namespace DiscScanner
 		public string finish_location1 = "";
 		public string finish_location2 = "";
 		public string finish_location3 = "";
-		public int start_country1 = 255;
-		public int start_country2 = 255;
-		public int start_country3 = 255;
-		public int finish_country1 = 255;
-		public int finish_country2 = 255;
-		public int finish_country3 = 255;
+		public int start_country1 = Country.NOCOUNTRY;
+		public int start_country2 = Country.NOCOUNTRY;
+		public int start_country3 = Country.NOCOUNTRY;
+		public int finish_country1 = Country.NOCOUNTRY;
+		public int finish_country2 = Country.NOCOUNTRY;
+		public int finish_country3 = Country.NOCOUNTRY;
 		public string vehicle1 = "";
 		public string vehicle2 = "";
 		public string vehicle3 = "";
@@ -210,7 +210,7 @@ namespace DiscScanner
 						// square of 70% of 1492, B = 1044 pixels, starting at (1492-1044)/2 = 224
 						// on both axes.
 						int A = 1492;
-						int B = A * 70 / 100;
+						int B = A * Shaping2.PercentCenter / 100;
 						int[][] DATA1 = PicTools2.BitmapToArray(bitmaprotate_original);
 						int[][] DATA2 = PicTools2.Cut(DATA1, (A-B)/2, (A-B)/2, B, B);
 						bitmapcenter_frontside = PicTools2.ArrayToBitmap(DATA2);
@@ -222,10 +222,8 @@ namespace DiscScanner
 					{
 						// Fallback when image_speed.png is missing or unreadable: rebuild the
 						// speed strip from the rotated image with ArcCut using radii 400 and 700.
-						int A = 400;
-						int B = 700;
 						int[][] DATA1 = PicTools2.BitmapToArray(bitmaprotate_original);
-						int[][] DATA2 = PicTools2.ArcCut(DATA1, A, B, 0d);
+						int[][] DATA2 = PicTools2.ArcCut(DATA1, Shaping2.R1_SPEED, Shaping2.R2_SPEED, 0d);
 						bitmapspeed_frontside = PicTools2.ArrayToBitmap(DATA2);
 					}
 					try
@@ -307,8 +305,7 @@ namespace DiscScanner
 					// version number and a matching branch here.
 					if (version >= 6)
 					{
-						bool duplex2;
-						duplex2 = read.ReadBoolean();
+						bool duplex2 = read.ReadBoolean();
 						// A duplex flag already set from the loaded images is kept; the stored
 						// flag only fills in when images were not loaded or showed a single side.
 						if (this.duplex == false)
@@ -911,8 +908,7 @@ namespace DiscScanner
 		}
 		public DateTime GetDayFirstTime()
 		{
-			DateTime nYesterdayFirstTime = LocalToUtc(start_date.Date);
-			return nYesterdayFirstTime;
+			return LocalToUtc(start_date.Date);
 		}
 		/// <summary>
 		/// An event minute at or after the start time belongs to start_date, an earlier minute to
@@ -942,8 +938,7 @@ namespace DiscScanner
 		{
 			// Last second of the finish day, e.g. finish_date 2 gives 23:59:59 on day 2, converted
 			// to UTC.
-			DateTime nTodayLastTime = LocalToUtc(finish_date.Date.AddDays(1).AddSeconds(-1));
-			return nTodayLastTime;
+			return LocalToUtc(finish_date.Date.AddDays(1).AddSeconds(-1));
 		}
 		public DateTime GetLatestEventTime()
 		{
@@ -1040,12 +1035,12 @@ namespace DiscScanner
 				XML.AppendLine(@"    <finish_location1></finish_location1>");
 				XML.AppendLine(@"    <finish_location2></finish_location2>");
 				XML.AppendLine(@"    <finish_location3></finish_location3>");
-				XML.AppendLine(@"    <start_country1>" + 255.ToString() + @"</start_country1>");
-				XML.AppendLine(@"    <start_country2>" + 255.ToString() + @"</start_country2>");
-				XML.AppendLine(@"    <start_country3>" + 255.ToString() + @"</start_country3>");
-				XML.AppendLine(@"    <finish_country1>" + 255.ToString() + @"</finish_country1>");
-				XML.AppendLine(@"    <finish_country2>" + 255.ToString() + @"</finish_country2>");
-				XML.AppendLine(@"    <finish_country3>" + 255.ToString() + @"</finish_country3>");
+				XML.AppendLine(@"    <start_country1>" + Country.NOCOUNTRY.ToString() + @"</start_country1>");
+				XML.AppendLine(@"    <start_country2>" + Country.NOCOUNTRY.ToString() + @"</start_country2>");
+				XML.AppendLine(@"    <start_country3>" + Country.NOCOUNTRY.ToString() + @"</start_country3>");
+				XML.AppendLine(@"    <finish_country1>" + Country.NOCOUNTRY.ToString() + @"</finish_country1>");
+				XML.AppendLine(@"    <finish_country2>" + Country.NOCOUNTRY.ToString() + @"</finish_country2>");
+				XML.AppendLine(@"    <finish_country3>" + Country.NOCOUNTRY.ToString() + @"</finish_country3>");
 				XML.AppendLine(@"    <vehicle1></vehicle1>");
 				XML.AppendLine(@"    <vehicle2></vehicle2>");
 				XML.AppendLine(@"    <vehicle3></vehicle3>");
@@ -1287,20 +1282,19 @@ namespace DiscScanner
 					}
 					DateTime UTC_First = LocalToUtc(nEventTimeFirst);
 					DateTime UTC_Last = LocalToUtc(nEventTimeLast);
-					int TEMP_START_COUNTRY = start_country1;
-					int TEMP_FINISH_COUNTRY = finish_country1;
-					if (finish_country2 != 255) TEMP_FINISH_COUNTRY = finish_country2;
-					if (finish_country3 != 255) TEMP_FINISH_COUNTRY = finish_country3;
+					int finishCountry = finish_country1;
+					if (finish_country2 != Country.NOCOUNTRY) finishCountry = finish_country2;
+					if (finish_country3 != Country.NOCOUNTRY) finishCountry = finish_country3;
 					XML.AppendLine(@"    <places>");
 					XML.AppendLine(@"        <event>");
 					XML.AppendLine(@"            <type>start</type>");
 					XML.AppendLine(@"            <time>" + UTC_First.ToString("yyyy-MM-dd HH:mm:ss") + @"</time>");
-					XML.AppendLine(@"            <country>" + TEMP_START_COUNTRY.ToString() + @"</country>");
+					XML.AppendLine(@"            <country>" + start_country1.ToString() + @"</country>");
 					XML.AppendLine(@"        </event>");
 					XML.AppendLine(@"        <event>");
 					XML.AppendLine(@"            <type>finish</type>");
 					XML.AppendLine(@"            <time>" + UTC_Last.ToString("yyyy-MM-dd HH:mm:ss") + @"</time>");
-					XML.AppendLine(@"            <country>" + TEMP_FINISH_COUNTRY.ToString() + @"</country>");
+					XML.AppendLine(@"            <country>" + finishCountry.ToString() + @"</country>");
 					XML.AppendLine(@"        </event>");
 					XML.AppendLine(@"    </places>");
 				}

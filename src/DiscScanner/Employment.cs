@@ -416,14 +416,14 @@ namespace DiscScanner
                 // If the typed text has no space, it may match the start of any word of the name,
                 // so "kov" finds "Janos Kovacs". Once the text contains a space, it must match the
                 // start of the whole name.
-                bool nagybetus = text.IndexOf(' ') >= 0;
+                bool wholeName = text.IndexOf(' ') >= 0;
 
                 for (int i=0;i<listDriver.Count;i++)
                 { 
                     DriverData adata = (DriverData) listDriver[i];
                     string name = adata.Name;
 
-                    if (!nagybetus)
+                    if (!wholeName)
                     {
                         foreach (string s in name.Split(' '))
                             if (String.Compare(s,0,text,0,text.Length,true) == 0)
@@ -563,7 +563,7 @@ namespace DiscScanner
                     return adata.CountryId;
             }
 
-            return 255;
+            return Country.NOCOUNTRY;
         }
 
 //------------------------------------------------------------------------------
@@ -591,16 +591,16 @@ namespace DiscScanner
         }
 
 //------------------------------------------------------------------------------
-        public void DeleteLocation(object obj)
+        public void DeleteLocation(object location)
         {
-            listLocation.Remove(obj);
+            listLocation.Remove(location);
             WriteLocationsToFile(listLocation,fileLOCATION);
         }
 
 //------------------------------------------------------------------------------
-        public void DeleteTrailer(object obj)
+        public void DeleteTrailer(object trailer)
         {
-            listTrailer.Remove(obj);
+            listTrailer.Remove(trailer);
             WriteArrayToFile(listTrailer,fileTRAILER);
         }
 

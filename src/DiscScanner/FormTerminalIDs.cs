@@ -72,12 +72,12 @@ namespace DiscScanner {
 		/// Every entry matching a row's ID is applied, so with duplicates the last count that isn't
 		/// -1 wins. Rows with no match keep their previous text.
 		/// </summary>
-		public void SetRawDiscCount (ArrayList lisRawCountByTermId) {
+		public void SetRawDiscCount (ArrayList listRawCountByTermId) {
 			for (int i = 0; i < this.listViewTerminalIDs.Items.Count; i++) {
 				string termId = listViewTerminalIDs.Items [i].SubItems [2].Text;
-				for (int j = 0; j < lisRawCountByTermId.Count; j++) {
-					RawDiscInfo rawDiscInfo = (RawDiscInfo)lisRawCountByTermId [j];
-					if (!(termId != rawDiscInfo.TermId || rawDiscInfo.RawDisCount == -1)) {
+				for (int j = 0; j < listRawCountByTermId.Count; j++) {
+					RawDiscInfo rawDiscInfo = (RawDiscInfo)listRawCountByTermId [j];
+					if (termId == rawDiscInfo.TermId && rawDiscInfo.RawDisCount != -1) {
 						listViewTerminalIDs.Items [i].SubItems [3].Text = rawDiscInfo.RawDisCount.ToString ();
 					}
 				}
@@ -93,9 +93,7 @@ namespace DiscScanner {
 				for (int i = 0; i < this.listViewTerminalIDs.Items.Count; i++) {
 					try {
 						string termId = listViewTerminalIDs.Items [i].SubItems [2].Text;
-						string[] directories = Directory.GetDirectories (PathAPPWORK + termId, "*", SearchOption.TopDirectoryOnly);
-						int count = directories.Length;
-						listViewTerminalIDs.Items [i].SubItems [4].Text = count.ToString ();
+						listViewTerminalIDs.Items [i].SubItems [4].Text = Directory.GetDirectories (PathAPPWORK + termId, "*", SearchOption.TopDirectoryOnly).Length.ToString ();
 					}
 					catch {
 

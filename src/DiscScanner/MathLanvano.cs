@@ -15,7 +15,7 @@ namespace DiscScanner
 			// Whole turns are taken off until x lies in [-pi, pi].
 			while (x > Math.PI) x -= Math.PI*2;
 			while (x < -Math.PI) x += Math.PI*2;
-			double mx2 = -1*x*x;
+			double mx2 = -x*x;
 			int num = 1;
 			double dsin = x;
 			double a = dsin / fac[num];
@@ -35,7 +35,7 @@ namespace DiscScanner
 		{
 			while (x > Math.PI) x -= Math.PI*2;
 			while (x < -Math.PI) x += Math.PI*2;
-			double mx2 = -1*x*x;
+			double mx2 = -x*x;
 			int num = 0;
 			double dcos = 1;
 			double a = dcos / fac[num];
