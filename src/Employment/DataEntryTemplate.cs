@@ -41,7 +41,7 @@ namespace Employment
         {
             ini = new IniFile(inifile);
             templates = new List<InfoTemplate>(MAXNUMTEMPLATE);
-            LOADTEAMPLATES();
+            LOADTEMPLATES();
         }
         /// <summary>
         /// Replaces any template with the same name, which then moves to the end. The file is
@@ -54,7 +54,7 @@ namespace Employment
             // The list is copied, but the InfoTemplateItem objects are shared with the caller.
             info.items = new List<InfoTemplateItem>(items);
             templates.Add(info);
-            SAVETEAMPLATES();
+            SAVETEMPLATES();
         }
         public void DelTemplate(string name)
         {
@@ -66,7 +66,7 @@ namespace Employment
                     templates.RemoveAt(i);
                 }
             }
-            SAVETEAMPLATES();
+            SAVETEMPLATES();
         }
         public List<string> GetTemplateNames()
         {
@@ -90,12 +90,12 @@ namespace Employment
             return new List<InfoTemplateItem>();
         }
 
-        private void SAVETEAMPLATES()
+        private void SAVETEMPLATES()
         {
             // Clearing all 100 sections first removes leftovers when the list shrinks. The
             // remaining templates are renumbered from Template1; as loading, writing stops at 100
             // templates of 30 items.
-            DELETEAMPLATES();
+            DELETETEMPLATES();
             for (int i = 0; i < templates.Count && i < MAXNUMTEMPLATE; i++)
             {
                 string section = "Template" + (i + 1);
@@ -116,7 +116,7 @@ namespace Employment
                 }
             }
         }
-        private void DELETEAMPLATES()
+        private void DELETETEMPLATES()
         {
             for (int i = 1; i <= MAXNUMTEMPLATE; i++)
             {
@@ -128,7 +128,7 @@ namespace Employment
         /// Reads at most 100 templates with 30 items each. A section with an empty or missing name
         /// is skipped, not treated as the end.
         /// </summary>
-        private void LOADTEAMPLATES()
+        private void LOADTEMPLATES()
         {
             for (int i = 1; i <= MAXNUMTEMPLATE; i++)
             {

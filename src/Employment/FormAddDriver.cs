@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace Employment
 {
 	/// <summary>
-	/// Asks for the first and family name of a new driver. With spelladdress the family name comes
+	/// Asks for the first and family name of a new driver. With familyNameFirst the family name comes
 	/// first, as the caller then joins the name.
 	/// </summary>
 	public class FormAddDriver : Form
@@ -17,7 +17,7 @@ namespace Employment
 		private Button buttonOK;
 		private Button buttonCancel;
 
-		public FormAddDriver(string first, string last, bool spelladdress)
+		public FormAddDriver(string first, string last, bool familyNameFirst)
 		{
 			labelFirstName = new Label();
 			labelLastName = new Label();
@@ -46,10 +46,10 @@ namespace Employment
 			textBoxLastName.Size = new Size(200, 20);
 
 			// The row on top gets the focus first.
-			Label labelTop = spelladdress ? labelLastName : labelFirstName;
-			TextBox textBoxTop = spelladdress ? textBoxLastName : textBoxFirstName;
-			Label labelBottom = spelladdress ? labelFirstName : labelLastName;
-			TextBox textBoxBottom = spelladdress ? textBoxFirstName : textBoxLastName;
+			Label labelTop = familyNameFirst ? labelLastName : labelFirstName;
+			TextBox textBoxTop = familyNameFirst ? textBoxLastName : textBoxFirstName;
+			Label labelBottom = familyNameFirst ? labelFirstName : labelLastName;
+			TextBox textBoxBottom = familyNameFirst ? textBoxFirstName : textBoxLastName;
 			labelTop.Location = new Point(12, 15);
 			textBoxTop.Location = new Point(118, 15);
 			textBoxTop.TabIndex = 0;

@@ -70,7 +70,7 @@ namespace Employment
 				Label label = new Label();
 				label.Name = "labelDayName" + column;
 				// Monday first: AbbreviatedDayNames starts with Sunday.
-				label.Text = daynames[(column + 1) % 7];
+				label.Text = daynames[(column + 1) % COLUMNS];
 				label.TextAlign = ContentAlignment.MiddleCenter;
 				label.Font = fontDay;
 				labelDayNames[column] = label;
@@ -174,7 +174,7 @@ namespace Employment
 		/// </summary>
 		private DateTime FirstShownDay()
 		{
-			int offset = ((int)firstOfMonth.DayOfWeek + 6) % 7;
+			int offset = ((int)firstOfMonth.DayOfWeek + 6) % COLUMNS;
 			return firstOfMonth.AddDays(-offset);
 		}
 

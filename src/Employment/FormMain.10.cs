@@ -188,7 +188,7 @@ namespace Employment
 			}
 			int year = this.formcalendar_deutschland.YEAR;
 			int month = this.formcalendar_deutschland.MONTH;
-			// A new month takes its own loadings file, the one button4 stored for it.
+			// A new month takes its own loadings file, the one buttonOpenLoadingsCsv stored for it.
 			if (year != loadingsYear || month != loadingsMonth)
 			{
 				loadingsYear = year;
@@ -312,7 +312,7 @@ namespace Employment
 		/// Asks for the PDF file name and writes the report (see ExportDeutschlandToPdf) with the
 		/// form disabled, as the CSV menu items do.
 		/// </summary>
-		private void EXPORTDEUTSCHLANDTOPDF(string cardid, bool onlyWithStays, bool detailed, bool filePerDriver)
+		private void AskExportDeutschlandToPdf(string cardid, bool onlyWithStays, bool detailed, bool filePerDriver)
 		{
 			string fileName;
 			using (SaveFileDialog dialog = new SaveFileDialog())

@@ -9,7 +9,7 @@ namespace Employment
 	public partial class FormMain : Form
 	{
 		// CreateDeutschlandLinesByCountry
-		ArrayList CreateDeutschlandLinesByCountry(string strRequestDeutschland, string cardid, int year, int month, DateTime BeginOfMONTHDEUTSCHLAND, DateTime EndOfMONTHDEUTSCHLAND, out double FirstDays, out double LastDays)
+		ArrayList CreateDeutschlandLinesByCountry(string reply, string cardid, int year, int month, DateTime BeginOfMONTHDEUTSCHLAND, DateTime EndOfMONTHDEUTSCHLAND, out double FirstDays, out double LastDays)
 		{
 			// The out values stay 0 unless the first or last group was clipped to the month.
 			FirstDays = 0;
@@ -18,7 +18,7 @@ namespace Employment
 			XmlDocument xmldoc = new XmlDocument();
 			// No resolver, so the parser fetches nothing the document references externally.
 			xmldoc.XmlResolver = null;
-			xmldoc.LoadXml(strRequestDeutschland);
+			xmldoc.LoadXml(reply);
 
 			XmlNodeList item_list = xmldoc.GetElementsByTagName("item");
 
@@ -403,14 +403,14 @@ namespace Employment
 			
 			// remove softly if card_out
 
-			bool removesofty;
+			bool merged;
 			
 			// Neighbouring groups are merged when the earlier one ends with a card out ("↑") and
 			// the next starts with a card in ("↓") less than CARDOUTLIMIT hours later. After each
 			// merge the scan restarts from the start until a full pass merges nothing.
 			do
 			{
-				removesofty = false;
+				merged = false;
 				
 				for (int i = 0; i + 1 < lineslist.Count; i++)
 				{
@@ -422,18 +422,18 @@ namespace Employment
 					DeutschlandInfoLine line2 = (DeutschlandInfoLine)linelist2[0];
 					DeutschlandInfoLine line2_overall = (DeutschlandInfoLine)linelist2[linelist2.Count - 1];
 
-					DeutschlandInfoItem linesoft1 = line1_overall.ItemEnd;
-					DeutschlandInfoItem linesoft2 = line2.ItemBegin;
+					DeutschlandInfoItem groupEnd = line1_overall.ItemEnd;
+					DeutschlandInfoItem nextGroupBegin = line2.ItemBegin;
 
-					if (linesoft1.Deutschland_begin_end_pos == "↑" && linesoft2.Deutschland_begin_end_pos == "↓")
+					if (groupEnd.Deutschland_begin_end_pos == "↑" && nextGroupBegin.Deutschland_begin_end_pos == "↓")
 					{
-						if (linesoft2.Deutschland_time.Subtract(linesoft1.Deutschland_time).TotalHours < CARDOUTLIMIT)
+						if (nextGroupBegin.Deutschland_time.Subtract(groupEnd.Deutschland_time).TotalHours < CARDOUTLIMIT)
 						{
-							removesofty = true;
+							merged = true;
 						}
 					}
 
-					if (removesofty == true)
+					if (merged == true)
 					{
 						for (int k = 0; k < linelist2.Count; k++)
 						{
@@ -444,7 +444,7 @@ namespace Employment
 					}
 				}
 			}
-			while (removesofty == true);
+			while (merged == true);
 			
 			// remove softly overall
 
@@ -523,7 +523,6 @@ namespace Employment
 				DeutschlandInfoLine line_overall = (DeutschlandInfoLine)linelist[0];
 				DeutschlandInfoLine line = (DeutschlandInfoLine)linelist[linelist.Count - 1];
 				DeutschlandInfoItem item = line_overall.ItemBegin;
-				DeutschlandInfoItem item_overall = line_overall.ItemEnd;
 
 				if (item.Deutschland_source_type == "MONTH")
 				{
@@ -538,7 +537,6 @@ namespace Employment
 				ArrayList linelist = (ArrayList)lineslist[lineslist.Count - 1];
 				DeutschlandInfoLine line = (DeutschlandInfoLine)linelist[0];
 				DeutschlandInfoLine line_overall = (DeutschlandInfoLine)linelist[linelist.Count - 1];
-				DeutschlandInfoItem item_overall = line_overall.ItemBegin;
 				DeutschlandInfoItem item = line_overall.ItemEnd;
 
 				if (item.Deutschland_source_type == "MONTH")
@@ -619,9 +617,6 @@ namespace Employment
 			string item_time_begin_overall_creator;
 			string item_time_end_overall_creator;
 
-			DateTime item_table_time_overall_begin;
-			DateTime item_table_time_overall_end;
-
 			int item_begin_deleted;
 			int item_end_deleted;
 
@@ -632,9 +627,6 @@ namespace Employment
 			{
 				item_time_begin_overall_creator = item_time_begin.Deutschland_creator_overall;
 				item_time_end_overall_creator = item_time_end.Deutschland_creator_overall;
-
-				item_table_time_overall_begin = item_time_begin.Deutschland_time_overall;
-				item_table_time_overall_end = item_time_end.Deutschland_time_overall;
 
 				item_begin_deleted = item_time_begin.Deutschland_deleted;
 				item_end_deleted = item_time_end.Deutschland_deleted;
@@ -647,9 +639,6 @@ namespace Employment
 				item_time_begin_overall_creator = item_time_begin.Deutschland_creator_overall;
 				item_time_end_overall_creator = item_time_end.Deutschland_creator_overall;
 
-				item_table_time_overall_begin = item_time_begin.Deutschland_time_overall;
-				item_table_time_overall_end = item_time_end.Deutschland_time_overall;
-
 				item_begin_deleted = item_time_begin.Deutschland_deleted;
 				item_end_deleted = item_time_end.Deutschland_deleted;
 
@@ -657,16 +646,16 @@ namespace Employment
 				item_end_source = item_time_end.Deutschland_source_type;
 			}
 
-			bool begin_nvr = false;
-			bool end_nvr = false;
+			bool begin_missing = false;
+			bool end_missing = false;
 			
 			if (item_time_begin_overall_creator == "PRG")
 			{
-				begin_nvr = true;
+				begin_missing = true;
 			}
 			if (item_time_end_overall_creator == "PRG")
 			{
-				end_nvr = true;
+				end_missing = true;
 			}
 
 			// An empty cell marks only the cell being drawn as missing.
@@ -674,14 +663,14 @@ namespace Employment
 			{
 				if (e.SubItem.Text == "")
 				{
-					begin_nvr = true;
+					begin_missing = true;
 				}
 			}
 			if (e.ColumnIndex == 2 || e.ColumnIndex == 3)
 			{
 				if (e.SubItem.Text == "")
 				{
-					end_nvr = true;
+					end_missing = true;
 				}
 			}
 
@@ -718,31 +707,31 @@ namespace Employment
 				end_del = true;
 			}
 
-			bool dec1 = false;
-			bool dec2 = false;
+			bool begin_user = false;
+			bool end_user = false;
 			
 			if (item_time_begin_overall_creator == "USER")
 			{
-				dec1 = true;
+				begin_user = true;
 			}
 			if (item_time_end_overall_creator == "USER")
 			{
-				dec2 = true;
+				end_user = true;
 			}
 			
 			// A "USER" entry on the other side, if not deleted, clears the missing flag.
-			if (end_nvr == true)
+			if (end_missing == true)
 			{
-				if (dec1 == true && begin_del == false)
+				if (begin_user == true && begin_del == false)
 				{
-					end_nvr = false;
+					end_missing = false;
 				}
 			}
-			if (begin_nvr == true)
+			if (begin_missing == true)
 			{
-				if (dec2 == true && end_del == false)
+				if (end_user == true && end_del == false)
 				{
-					begin_nvr = false;
+					begin_missing = false;
 				}
 			}
 			
@@ -750,21 +739,21 @@ namespace Employment
 
 			if (e.ColumnIndex == 0 || e.ColumnIndex == 1)
 			{
-				if (begin_nvr == true)
+				if (begin_missing == true)
 				{
 					colorBackground = Color.Orange;
 				}
 			}
 			if (e.ColumnIndex == 2 || e.ColumnIndex == 3)
 			{
-				if (end_nvr == true)
+				if (end_missing == true)
 				{
 					colorBackground = Color.Orange;
 				}
 			}
-			if (begin_nvr == true)
+			if (begin_missing == true)
 			{
-				if (end_nvr == true)
+				if (end_missing == true)
 				{
 					colorBackground = Color.Orange;
 				}
@@ -821,21 +810,21 @@ namespace Employment
 			// Purple is applied after red, so a "USER" entry wins over an open end.
 			if (e.ColumnIndex == 0 || e.ColumnIndex == 1)
 			{
-				if (dec1 == true)
+				if (begin_user == true)
 				{
 					colorText = Color.Purple;
 				}
 			}
 			if (e.ColumnIndex == 2 || e.ColumnIndex == 3)
 			{
-				if (dec2 == true)
+				if (end_user == true)
 				{
 					colorText = Color.Purple;
 				}
 			}
-			if (dec1 == true)
+			if (begin_user == true)
 			{
-				if (dec2 == true)
+				if (end_user == true)
 				{
 					colorText = Color.Purple;
 				}
@@ -880,7 +869,7 @@ namespace Employment
 		{
 		}
 							
-		private void toolStripMenuItem8_Click(object sender, EventArgs e)
+		private void exportCsvDriversWithStaysToolStripMenuItem_Click(object sender, EventArgs e)
 		{
             if (saveFileDialogCsv.ShowDialog() != DialogResult.OK)
             {
@@ -917,7 +906,7 @@ namespace Employment
             } 
 		}
 
-		private void toolStripMenuItem15_Click(object sender, EventArgs e)
+		private void exportCsvDriversWithStaysEveryLineToolStripMenuItem_Click(object sender, EventArgs e)
 		{
             if (saveFileDialogCsv.ShowDialog() != DialogResult.OK)
             {
@@ -952,37 +941,37 @@ namespace Employment
             } 
 		}
 
-		private void toolStripMenuItem18_Click(object sender, EventArgs e)
+		private void pdfEveryDriverToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			EXPORTDEUTSCHLANDTOPDF("", false, false, false);
+			AskExportDeutschlandToPdf("", false, false, false);
 		}
 
-		private void toolStripMenuItem10_Click(object sender, EventArgs e)
+		private void pdfDriversWithStaysToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			EXPORTDEUTSCHLANDTOPDF("", true, false, false);
+			AskExportDeutschlandToPdf("", true, false, false);
 		}
 
-		private void toolStripMenuItem11_Click(object sender, EventArgs e)
+		private void pdfDriversWithStaysEveryLineToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			EXPORTDEUTSCHLANDTOPDF("", true, true, false);
+			AskExportDeutschlandToPdf("", true, true, false);
 		}
 
-		private void toolStripMenuItem17_Click(object sender, EventArgs e)
+		private void pdfEveryDriverFileEachToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			EXPORTDEUTSCHLANDTOPDF("", false, false, true);
+			AskExportDeutschlandToPdf("", false, false, true);
 		}
 
-        private void toolStripMenuItem13_Click(object sender, EventArgs e)
+        private void pdfDriversWithStaysFileEachToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			EXPORTDEUTSCHLANDTOPDF("", true, false, true);
+			AskExportDeutschlandToPdf("", true, false, true);
 		}
 
-		private void toolStripMenuItem14_Click(object sender, EventArgs e)
+		private void pdfDriversWithStaysEveryLineFileEachToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			EXPORTDEUTSCHLANDTOPDF("", true, true, true);
+			AskExportDeutschlandToPdf("", true, true, true);
 		}
 
-		private void toolStripMenuItem9_Click(object sender, EventArgs e)
+		private void pdfSelectedDriverToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			// Nothing happens without a selection. Only the first selected row is exported.
 			if (listViewDeutschland.SelectedItems.Count == 0)
@@ -994,10 +983,10 @@ namespace Employment
 
 			string cardid = item.Name;
 
-			EXPORTDEUTSCHLANDTOPDF(cardid, false, false, false);
+			AskExportDeutschlandToPdf(cardid, false, false, false);
 		}
 
-		private void toolStripMenuItem12_Click(object sender, EventArgs e)
+		private void pdfSelectedDriverEveryLineToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			if (listViewDeutschland.SelectedItems.Count == 0)
 			{
@@ -1008,7 +997,7 @@ namespace Employment
 
 			string cardid = item.Name;
 
-			EXPORTDEUTSCHLANDTOPDF(cardid, false, true, false);
+			AskExportDeutschlandToPdf(cardid, false, true, false);
 		}
 	}
 }

@@ -206,8 +206,6 @@ namespace Employment
 				Application.DoEvents();
 
 				string cardnumber = item.Name;
-				DataEmployment.CardInfo cardinfo = DATA.FindCard(cardnumber);
-				DATA.DriverName(cardinfo, REVERSENAME);
 				ReloadDeutschlandItems(cardnumber, formcalendar_deutschland.YEAR, formcalendar_deutschland.MONTH);
 				Application.DoEvents();
 				
@@ -245,7 +243,7 @@ namespace Employment
 			}
 		}
 
-		private void label45_Click(object sender, EventArgs e)
+		private void labelFillEventsFromGps_Click(object sender, EventArgs e)
 		{
 			ArrayList selectedDays = formcalendar_dataentry.SelectedDays();
 			if (selectedDays.Count == 0)
@@ -271,8 +269,7 @@ namespace Employment
 			string drivername = DATA.DriverName(cardinfo, REVERSENAME);
 			
 			string licenseplate = "";
-			DateTime jetzt = SelectedDay;
-			DateTime beginOfD = jetzt;
+			DateTime beginOfD = SelectedDay;
 			// End is the last second of the day, for example 23:59:59 for a day starting at
 			// 00:00:00.
 			DateTime endOfD = beginOfD.AddDays(1.0).AddSeconds(-1.0);
@@ -286,7 +283,7 @@ namespace Employment
 				if (dataVehicle.Number != "" && dataVehicle.Chassis.IndexOf("NO_M_FILE") != -1) listVehicleWithMfile.Add(dataVehicle);
 			}
 			
-			FormGpsBasedSelection GpsSelection = new FormGpsBasedSelection(listVehicleWithMfile, licenseplate, beginOfD, endOfD, drivername, jetzt);
+			FormGpsBasedSelection GpsSelection = new FormGpsBasedSelection(listVehicleWithMfile, licenseplate, beginOfD, endOfD, drivername, SelectedDay);
 			DialogResult GpsSelectionResult = GpsSelection.ShowDialog(this);
 			if (GpsSelectionResult == DialogResult.OK)
 			{
@@ -331,38 +328,38 @@ namespace Employment
 			
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(xmlstring);
-			XmlNodeList lLts = doc.GetElementsByTagName("item");
+			XmlNodeList item_list = doc.GetElementsByTagName("item");
 
-			if (lLts.Count == 0)
+			if (item_list.Count == 0)
 			{
 				MessageBox.Show(RES.GetString(RES.WARNING_NOPGPSDATA), APPHEADER, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
 			
-			ArrayList egyEvents = new ArrayList();
+			ArrayList gpsEvents = new ArrayList();
 			GpsEvent prevEvent = null;
 			double prevSpeed = 0;
 			DateTime lastRead = DateTime.MinValue;
-			for (int i = 0; i < lLts.Count; i++)
+			for (int i = 0; i < item_list.Count; i++)
 			{
-				XmlNode node = lLts.Item(i);
+				XmlNode node = item_list.Item(i);
 
 				string lltime = "";
 				string speed = "";
-				XmlNodeList gyNv = node.ChildNodes;
-				for (int j = 0; j < gyNv.Count; j++)
+				XmlNodeList node_list = node.ChildNodes;
+				for (int j = 0; j < node_list.Count; j++)
 				{
-					XmlNode nve = gyNv.Item(j);
-					switch (nve.Name)
+					XmlNode child = node_list.Item(j);
+					switch (child.Name)
 					{
 						case "lltime": // UTC 2013-04-05 14:23:17
-							lltime = nve.InnerText.Trim();
+							lltime = child.InnerText.Trim();
 							break;
 						case "speed":
 							// The feed uses '.' as the decimal point, but Double.Parse below reads
 							// the current culture, so '.' becomes the local separator ("12.5"
 							// becomes "12,5" on comma cultures).
-							speed = nve.InnerText.Trim().Replace('.', decSep);
+							speed = child.InnerText.Trim().Replace('.', decSep);
 							break;
 					}
 				}
@@ -382,7 +379,7 @@ namespace Employment
 					// first sample only sets the starting state.
 					if (speedVal >= 10) gpsEvent = new GpsEvent(datelocal, "DRIVING");
 					if (speedVal < 10) gpsEvent = new GpsEvent(datelocal, "REST");
-					egyEvents.Add(gpsEvent);
+					gpsEvents.Add(gpsEvent);
 					prevEvent = gpsEvent;
 				}
 				else
@@ -393,21 +390,21 @@ namespace Employment
 						// REST, so the earlier DRIVING simply continues. When the only event is
 						// the opening REST, the first DRIVING is always added, so the stop before
 						// the first drive is never dropped.
-						if (datelocal.Subtract(prevEvent.Idopont).TotalMinutes >= 15 || egyEvents.Count == 1)
+						if (datelocal.Subtract(prevEvent.Idopont).TotalMinutes >= 15 || gpsEvents.Count == 1)
 						{
 							GpsEvent gpsEvent = new GpsEvent(datelocal, "DRIVING");
-							egyEvents.Add(gpsEvent);
+							gpsEvents.Add(gpsEvent);
 							prevEvent = gpsEvent;
 						}
 						else
 						{
-							egyEvents.Remove(prevEvent);
+							gpsEvents.Remove(prevEvent);
 						}
 					}
 					if (prevSpeed >= 10 && speedVal < 10)
 					{
 						GpsEvent gpsEvent = new GpsEvent(datelocal, "REST");
-						egyEvents.Add(gpsEvent);
+						gpsEvents.Add(gpsEvent);
 						prevEvent = gpsEvent;
 					}
 				}
@@ -416,25 +413,25 @@ namespace Employment
 			}
 			// Each event ends where the next one starts, and the last event at the last position
 			// read.
-			for (int i = 0; i < egyEvents.Count - 1; i++)
+			for (int i = 0; i < gpsEvents.Count - 1; i++)
 			{
-				GpsEvent e1 = (GpsEvent)egyEvents[i];
-				GpsEvent e2 = (GpsEvent)egyEvents[i+1];
+				GpsEvent e1 = (GpsEvent)gpsEvents[i];
+				GpsEvent e2 = (GpsEvent)gpsEvents[i+1];
 				e1.IdopontEnd = e2.Idopont;
 			}
-			if (egyEvents.Count > 0) ((GpsEvent)egyEvents[egyEvents.Count - 1]).IdopontEnd = lastRead;
+			if (gpsEvents.Count > 0) ((GpsEvent)gpsEvents[gpsEvents.Count - 1]).IdopontEnd = lastRead;
 
 			// Drops events that ended before the selected day. The first one left is then clamped
 			// to start at midnight.
-			while (egyEvents.Count > 0)
+			while (gpsEvents.Count > 0)
 			{
-				GpsEvent gpsEvent = (GpsEvent)egyEvents[0];
+				GpsEvent gpsEvent = (GpsEvent)gpsEvents[0];
 				if (gpsEvent.IdopontEnd.Date >= SelectedDay.Date) break;
-				egyEvents.Remove(gpsEvent);
+				gpsEvents.Remove(gpsEvent);
 			}
-			if (egyEvents.Count > 0)
+			if (gpsEvents.Count > 0)
 			{
-				GpsEvent gpsEvent = (GpsEvent)egyEvents[0];
+				GpsEvent gpsEvent = (GpsEvent)gpsEvents[0];
 				if (gpsEvent.Idopont.Date < SelectedDay.Date)
 				{
 					gpsEvent.Idopont = new DateTime(SelectedDay.Year, SelectedDay.Month, SelectedDay.Day, 0, 0, 0);
@@ -442,15 +439,15 @@ namespace Employment
 			}
 			// Drops events that start after the selected day. The last one left is then clamped to
 			// end at 23:59:00.
-			while (egyEvents.Count > 0)
+			while (gpsEvents.Count > 0)
 			{
-				GpsEvent gpsEvent = (GpsEvent)egyEvents[egyEvents.Count - 1];
+				GpsEvent gpsEvent = (GpsEvent)gpsEvents[gpsEvents.Count - 1];
 				if (gpsEvent.Idopont.Date <= SelectedDay.Date) break;
-				egyEvents.Remove(gpsEvent);
+				gpsEvents.Remove(gpsEvent);
 			}
-			if (egyEvents.Count > 0)
+			if (gpsEvents.Count > 0)
 			{
-				GpsEvent gpsEvent = (GpsEvent)egyEvents[egyEvents.Count - 1];
+				GpsEvent gpsEvent = (GpsEvent)gpsEvents[gpsEvents.Count - 1];
 				if (gpsEvent.IdopontEnd.Date > SelectedDay.Date)
 				{
 					gpsEvent.IdopontEnd = new DateTime(SelectedDay.Year, SelectedDay.Month, SelectedDay.Day, 23, 59, 0);
@@ -458,25 +455,25 @@ namespace Employment
 					// day ends in a rest.
 					if (gpsEvent.Tipus == "DRIVING")
 					{
-						egyEvents.Add(new GpsEvent(gpsEvent.IdopontEnd, "REST"));
+						gpsEvents.Add(new GpsEvent(gpsEvent.IdopontEnd, "REST"));
 					}
 				}
 			}
 			// The list must start with DRIVING and end with REST, so leading rests and trailing
 			// drives are removed. This can leave the list empty.
-			while (egyEvents.Count > 0)
+			while (gpsEvents.Count > 0)
 			{
-				GpsEvent gpsEvent = (GpsEvent)egyEvents[0];
+				GpsEvent gpsEvent = (GpsEvent)gpsEvents[0];
 				if (gpsEvent.Tipus != "DRIVING")
-					egyEvents.Remove(gpsEvent);
+					gpsEvents.Remove(gpsEvent);
 				else
 					break;
 			}
-			while (egyEvents.Count > 0)
+			while (gpsEvents.Count > 0)
 			{
-				GpsEvent gpsEvent = (GpsEvent)egyEvents[egyEvents.Count - 1];
+				GpsEvent gpsEvent = (GpsEvent)gpsEvents[gpsEvents.Count - 1];
 				if (gpsEvent.Tipus != "REST")
-					egyEvents.Remove(gpsEvent);
+					gpsEvents.Remove(gpsEvent);
 				else
 					break;
 			}
@@ -485,13 +482,13 @@ namespace Employment
 			// Only the first EVENTSCOUNT events are shown. The remaining rows are hidden.
 			for (int i = 0; i < FormMain.EVENTSCOUNT; i++)
 			{
-				if (i < egyEvents.Count || (i == 0 && egyEvents.Count > 0))
+				if (i < gpsEvents.Count || (i == 0 && gpsEvents.Count > 0))
 				{
 					DateTimePickerEVENTS[i].Visible = true;
 					ComboBoxEVENTS[i].Visible = true;
 					Button1EVENTS[i].Visible = true;
 					Button2EVENTS[i].Visible = true;
-					GpsEvent gpsEvent = (GpsEvent)egyEvents[i];
+					GpsEvent gpsEvent = (GpsEvent)gpsEvents[i];
 					DateTimePickerEVENTS[i].Value = gpsEvent.Idopont;
 					// The combo index follows the combo's item order: 3 is driving, 0 is rest.
 					if (gpsEvent.Tipus == "DRIVING") ComboBoxEVENTS[i].SelectedIndex = 3;
@@ -509,13 +506,13 @@ namespace Employment
 			this.panelEventsDataEntry.ScrollControlIntoView(DateTimePickerEVENTS[0]);
 			
 			// The plate is stored only when at least one event was built.
-			if (egyEvents.Count > 0)
+			if (gpsEvents.Count > 0)
 				GPS_LICENSEPLATE = licenseplate;
 			else
 				MessageBox.Show(RES.GetString(RES.WARNING_NOPGPSEVENT), APPHEADER, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
 		
-		private void button5_Click_1(object sender, EventArgs e)
+		private void buttonClearLoadingsCsv_Click(object sender, EventArgs e)
 		{
 			int yearSelected = formcalendar_deutschland.YEAR;
 			int monthSelected = formcalendar_deutschland.MONTH;
@@ -533,7 +530,7 @@ namespace Employment
 			this.timerCalendarDeutschland.Enabled = true;
 		}
 		
-		private void button4_Click_1(object sender, EventArgs e)
+		private void buttonOpenLoadingsCsv_Click(object sender, EventArgs e)
 		{
 			int yearSelected = formcalendar_deutschland.YEAR;
 			int monthSelected = formcalendar_deutschland.MONTH;
@@ -552,7 +549,7 @@ namespace Employment
 			}
 		}
 		
-		private void checkBoxAutomaticLoadingDetection_CheckedChanged_1(object sender, EventArgs e)
+		private void checkBoxAutomaticLoadingDetection_CheckedChanged(object sender, EventArgs e)
 		{
 			this.AUTOMATICLOADINGDETECTION = this.checkBoxAutomaticLoadingDetection.Checked;
 			DiscScanner.IniFile ini = new DiscScanner.IniFile(FileAPPINI);
@@ -562,7 +559,7 @@ namespace Employment
 			this.timerCalendarDeutschland.Enabled = true;
 		}
 		
-		private void numericUpDownMinLongWork_ValueChanged_1(object sender, EventArgs e)
+		private void numericUpDownMinLongWork_ValueChanged(object sender, EventArgs e)
 		{
 			this.MINLONGWORK = Convert.ToInt32(this.numericUpDownMinLongWork.Value);
 			DiscScanner.IniFile ini = new DiscScanner.IniFile(FileAPPINI);
@@ -642,7 +639,7 @@ namespace Employment
 			}
 		}
 		
-		private void toolStripMenuItem16_Click(object sender, EventArgs e)
+		private void sendLogFilesByMailToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			List<string> attachments = new List<string>();
 			// Attaches files ending in "log" that were created, not modified, within the last 3
@@ -651,7 +648,7 @@ namespace Employment
 				if (System.DateTime.Now.Subtract(System.IO.Directory.GetCreationTime(fname)).TotalDays < 3)
 					attachments.Add(fname);
 			string result;
-			if (DiscScanner.Mail.SendOverAetrSmptServer("Discscanner log files", "", attachments, out result))
+			if (DiscScanner.Mail.SendOverAetrSmtpServer("Discscanner log files", "", attachments, out result))
 				MessageBox.Show("Email sent", "Mail");
 			else
 				MessageBox.Show("Email sending failed [" + result + "]", "Mail");
@@ -668,15 +665,15 @@ namespace Employment
 		void contextMenuStripExportDeutschlandToCsv_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// The last country entry counts as "other", for which the export items are disabled.
-			bool countryOther = this.comboBoxCountry.SelectedIndex == this.comboBoxCountry.Items.Count - 1;
-			this.toolStripMenuItem9.Enabled = !countryOther;
-			this.toolStripMenuItem12.Enabled = !countryOther;
-			this.toolStripMenuItem18.Enabled = !countryOther;
-			this.toolStripMenuItem10.Enabled = !countryOther;
-			this.toolStripMenuItem11.Enabled = !countryOther;
-			this.toolStripMenuItem17.Enabled = !countryOther;
-			this.toolStripMenuItem13.Enabled = !countryOther;
-			this.toolStripMenuItem14.Enabled = !countryOther;
+			bool countrySum = this.comboBoxCountry.SelectedIndex == this.comboBoxCountry.Items.Count - 1;
+			this.pdfSelectedDriverToolStripMenuItem.Enabled = !countrySum;
+			this.pdfSelectedDriverEveryLineToolStripMenuItem.Enabled = !countrySum;
+			this.pdfEveryDriverToolStripMenuItem.Enabled = !countrySum;
+			this.pdfDriversWithStaysToolStripMenuItem.Enabled = !countrySum;
+			this.pdfDriversWithStaysEveryLineToolStripMenuItem.Enabled = !countrySum;
+			this.pdfEveryDriverFileEachToolStripMenuItem.Enabled = !countrySum;
+			this.pdfDriversWithStaysFileEachToolStripMenuItem.Enabled = !countrySum;
+			this.pdfDriversWithStaysEveryLineFileEachToolStripMenuItem.Enabled = !countrySum;
 		}
 	}
 }

@@ -31,13 +31,13 @@ namespace Employment
 		{
 			// Hungarian and Romanian cultures put the family name first, and the dialog gets the
 			// same flag.
-			bool spelladdress = false;
+			bool familyNameFirst = false;
 			if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "hu")
-				spelladdress = true;
+				familyNameFirst = true;
 			if (System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ro")
-				spelladdress = true;
+				familyNameFirst = true;
 
-			FormAddDriver dlg = new FormAddDriver("", "", spelladdress);
+			FormAddDriver dlg = new FormAddDriver("", "", familyNameFirst);
 
 			DialogResult dialogResult = dlg.ShowDialog(this);
 			string driver_first = dlg.DriverFirstName;
@@ -49,7 +49,7 @@ namespace Employment
 				return;
 
 			string driver = "";
-			if (spelladdress)
+			if (familyNameFirst)
 				driver = driver_last + " " + driver_first;
 			else
 				driver = driver_first + " " + driver_last;

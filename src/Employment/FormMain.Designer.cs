@@ -19,7 +19,7 @@ namespace Employment
 			this.programToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.addDriverToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolStripMenuItemSimilarName = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem16 = new System.Windows.Forms.ToolStripMenuItem();
+			this.sendLogFilesByMailToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.addEventsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.addDataFromExcelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.addEventsFromCsvFile30minWorkToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -38,16 +38,16 @@ namespace Employment
 			this.modifyDelegacyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.contextMenuStripDelegacy = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.checkMissingDataToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem15 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem9 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem12 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem18 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem10 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem11 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem17 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem13 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem14 = new System.Windows.Forms.ToolStripMenuItem();
+			this.exportCsvDriversWithStaysToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.exportCsvDriversWithStaysEveryLineToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.pdfSelectedDriverToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.pdfSelectedDriverEveryLineToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.pdfEveryDriverToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.pdfDriversWithStaysToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.pdfDriversWithStaysEveryLineToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.pdfEveryDriverFileEachToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.pdfDriversWithStaysFileEachToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.pdfDriversWithStaysEveryLineFileEachToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.contextMenuStripExportDeutschlandToCsv = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.toolStrip = new System.Windows.Forms.ToolStrip();
 			this.toolStripLabelTemplateName = new System.Windows.Forms.ToolStripLabel();
@@ -205,7 +205,7 @@ namespace Employment
 			this.buttonAddEvent30 = new System.Windows.Forms.Button();
 			this.buttonDeleteEvent30 = new System.Windows.Forms.Button();
 			this.button1 = new System.Windows.Forms.Button();
-			this.label45 = new System.Windows.Forms.Label();
+			this.labelFillEventsFromGps = new System.Windows.Forms.Label();
 			this.listViewDelegacyItems = new System.Windows.Forms.ListView();
 			this.listViewDelegacyItemDetail = new System.Windows.Forms.ListView();
 			this.labelDailyCharge = new System.Windows.Forms.Label();
@@ -221,8 +221,8 @@ namespace Employment
 			this.checkBoxAutomaticLoadingDetection = new System.Windows.Forms.CheckBox();
 			this.labelLoadingsCsv = new System.Windows.Forms.Label();
 			this.textBoxLoadingsCsv = new System.Windows.Forms.TextBox();
-			this.button4 = new System.Windows.Forms.Button();
-			this.button5 = new System.Windows.Forms.Button();
+			this.buttonOpenLoadingsCsv = new System.Windows.Forms.Button();
+			this.buttonClearLoadingsCsv = new System.Windows.Forms.Button();
 			this.listViewDeutschlandItems = new System.Windows.Forms.ListView();
 			this.SuspendLayout();
 			// 
@@ -273,11 +273,11 @@ namespace Employment
 			this.ToolStripMenuItemSimilarName.CheckOnClick = true;
 			this.ToolStripMenuItemSimilarName.Click += new System.EventHandler(this.ToolStripMenuItemSimilarName_Click);
 			// 
-			// toolStripMenuItem16
+			// sendLogFilesByMailToolStripMenuItem
 			// 
-			this.toolStripMenuItem16.Name = "toolStripMenuItem16";
-			this.toolStripMenuItem16.Text = "&Send log files by mail";
-			this.toolStripMenuItem16.Click += new System.EventHandler(this.toolStripMenuItem16_Click);
+			this.sendLogFilesByMailToolStripMenuItem.Name = "sendLogFilesByMailToolStripMenuItem";
+			this.sendLogFilesByMailToolStripMenuItem.Text = "&Send log files by mail";
+			this.sendLogFilesByMailToolStripMenuItem.Click += new System.EventHandler(this.sendLogFilesByMailToolStripMenuItem_Click);
 			// 
 			// addEventsToolStripMenuItem
 			// 
@@ -302,7 +302,7 @@ namespace Employment
 			this.addEventFromDailySummaryExcelFileToolStripMenuItem.Text = "From daily summary &Excel file...";
 			this.addEventFromDailySummaryExcelFileToolStripMenuItem.Click += new System.EventHandler(this.addEventFromDailySummaryExcelFileToolStripMenuItem_Click);
 			this.programToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.addDriverToolStripMenuItem, this.ToolStripMenuItemSimilarName, this.toolStripMenuItem16});
+				this.addDriverToolStripMenuItem, this.ToolStripMenuItemSimilarName, this.sendLogFilesByMailToolStripMenuItem});
 			this.addEventsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.addDataFromExcelToolStripMenuItem, this.addEventsFromCsvFile30minWorkToolStripMenuItem, this.addEventFromDailySummaryExcelFileToolStripMenuItem});
 			// 
@@ -383,70 +383,70 @@ namespace Employment
 			this.checkMissingDataToolStripMenuItem1.Text = "Check &missing data of every driver";
 			this.checkMissingDataToolStripMenuItem1.Click += new System.EventHandler(this.checkMissingDataToolStripMenuItem1_Click);
 			// 
-			// toolStripMenuItem8
+			// exportCsvDriversWithStaysToolStripMenuItem
 			// 
-			this.toolStripMenuItem8.Name = "toolStripMenuItem8";
-			this.toolStripMenuItem8.Text = "Export to CSV: drivers with stays";
-			this.toolStripMenuItem8.Click += new System.EventHandler(this.toolStripMenuItem8_Click);
+			this.exportCsvDriversWithStaysToolStripMenuItem.Name = "exportCsvDriversWithStaysToolStripMenuItem";
+			this.exportCsvDriversWithStaysToolStripMenuItem.Text = "Export to CSV: drivers with stays";
+			this.exportCsvDriversWithStaysToolStripMenuItem.Click += new System.EventHandler(this.exportCsvDriversWithStaysToolStripMenuItem_Click);
 			// 
-			// toolStripMenuItem15
+			// exportCsvDriversWithStaysEveryLineToolStripMenuItem
 			// 
-			this.toolStripMenuItem15.Name = "toolStripMenuItem15";
-			this.toolStripMenuItem15.Text = "Export to CSV: drivers with stays, every line";
-			this.toolStripMenuItem15.Click += new System.EventHandler(this.toolStripMenuItem15_Click);
+			this.exportCsvDriversWithStaysEveryLineToolStripMenuItem.Name = "exportCsvDriversWithStaysEveryLineToolStripMenuItem";
+			this.exportCsvDriversWithStaysEveryLineToolStripMenuItem.Text = "Export to CSV: drivers with stays, every line";
+			this.exportCsvDriversWithStaysEveryLineToolStripMenuItem.Click += new System.EventHandler(this.exportCsvDriversWithStaysEveryLineToolStripMenuItem_Click);
 			// 
-			// toolStripMenuItem9
+			// pdfSelectedDriverToolStripMenuItem
 			// 
-			this.toolStripMenuItem9.Name = "toolStripMenuItem9";
-			this.toolStripMenuItem9.Text = "PDF: selected driver";
-			this.toolStripMenuItem9.Click += new System.EventHandler(this.toolStripMenuItem9_Click);
+			this.pdfSelectedDriverToolStripMenuItem.Name = "pdfSelectedDriverToolStripMenuItem";
+			this.pdfSelectedDriverToolStripMenuItem.Text = "PDF: selected driver";
+			this.pdfSelectedDriverToolStripMenuItem.Click += new System.EventHandler(this.pdfSelectedDriverToolStripMenuItem_Click);
 			// 
-			// toolStripMenuItem12
+			// pdfSelectedDriverEveryLineToolStripMenuItem
 			// 
-			this.toolStripMenuItem12.Name = "toolStripMenuItem12";
-			this.toolStripMenuItem12.Text = "PDF: selected driver, every line";
-			this.toolStripMenuItem12.Click += new System.EventHandler(this.toolStripMenuItem12_Click);
+			this.pdfSelectedDriverEveryLineToolStripMenuItem.Name = "pdfSelectedDriverEveryLineToolStripMenuItem";
+			this.pdfSelectedDriverEveryLineToolStripMenuItem.Text = "PDF: selected driver, every line";
+			this.pdfSelectedDriverEveryLineToolStripMenuItem.Click += new System.EventHandler(this.pdfSelectedDriverEveryLineToolStripMenuItem_Click);
 			// 
-			// toolStripMenuItem18
+			// pdfEveryDriverToolStripMenuItem
 			// 
-			this.toolStripMenuItem18.Name = "toolStripMenuItem18";
-			this.toolStripMenuItem18.Text = "PDF: every driver";
-			this.toolStripMenuItem18.Click += new System.EventHandler(this.toolStripMenuItem18_Click);
+			this.pdfEveryDriverToolStripMenuItem.Name = "pdfEveryDriverToolStripMenuItem";
+			this.pdfEveryDriverToolStripMenuItem.Text = "PDF: every driver";
+			this.pdfEveryDriverToolStripMenuItem.Click += new System.EventHandler(this.pdfEveryDriverToolStripMenuItem_Click);
 			// 
-			// toolStripMenuItem10
+			// pdfDriversWithStaysToolStripMenuItem
 			// 
-			this.toolStripMenuItem10.Name = "toolStripMenuItem10";
-			this.toolStripMenuItem10.Text = "PDF: drivers with stays";
-			this.toolStripMenuItem10.Click += new System.EventHandler(this.toolStripMenuItem10_Click);
+			this.pdfDriversWithStaysToolStripMenuItem.Name = "pdfDriversWithStaysToolStripMenuItem";
+			this.pdfDriversWithStaysToolStripMenuItem.Text = "PDF: drivers with stays";
+			this.pdfDriversWithStaysToolStripMenuItem.Click += new System.EventHandler(this.pdfDriversWithStaysToolStripMenuItem_Click);
 			// 
-			// toolStripMenuItem11
+			// pdfDriversWithStaysEveryLineToolStripMenuItem
 			// 
-			this.toolStripMenuItem11.Name = "toolStripMenuItem11";
-			this.toolStripMenuItem11.Text = "PDF: drivers with stays, every line";
-			this.toolStripMenuItem11.Click += new System.EventHandler(this.toolStripMenuItem11_Click);
+			this.pdfDriversWithStaysEveryLineToolStripMenuItem.Name = "pdfDriversWithStaysEveryLineToolStripMenuItem";
+			this.pdfDriversWithStaysEveryLineToolStripMenuItem.Text = "PDF: drivers with stays, every line";
+			this.pdfDriversWithStaysEveryLineToolStripMenuItem.Click += new System.EventHandler(this.pdfDriversWithStaysEveryLineToolStripMenuItem_Click);
 			// 
-			// toolStripMenuItem17
+			// pdfEveryDriverFileEachToolStripMenuItem
 			// 
-			this.toolStripMenuItem17.Name = "toolStripMenuItem17";
-			this.toolStripMenuItem17.Text = "PDF: every driver, a file each";
-			this.toolStripMenuItem17.Click += new System.EventHandler(this.toolStripMenuItem17_Click);
+			this.pdfEveryDriverFileEachToolStripMenuItem.Name = "pdfEveryDriverFileEachToolStripMenuItem";
+			this.pdfEveryDriverFileEachToolStripMenuItem.Text = "PDF: every driver, a file each";
+			this.pdfEveryDriverFileEachToolStripMenuItem.Click += new System.EventHandler(this.pdfEveryDriverFileEachToolStripMenuItem_Click);
 			// 
-			// toolStripMenuItem13
+			// pdfDriversWithStaysFileEachToolStripMenuItem
 			// 
-			this.toolStripMenuItem13.Name = "toolStripMenuItem13";
-			this.toolStripMenuItem13.Text = "PDF: drivers with stays, a file each";
-			this.toolStripMenuItem13.Click += new System.EventHandler(this.toolStripMenuItem13_Click);
+			this.pdfDriversWithStaysFileEachToolStripMenuItem.Name = "pdfDriversWithStaysFileEachToolStripMenuItem";
+			this.pdfDriversWithStaysFileEachToolStripMenuItem.Text = "PDF: drivers with stays, a file each";
+			this.pdfDriversWithStaysFileEachToolStripMenuItem.Click += new System.EventHandler(this.pdfDriversWithStaysFileEachToolStripMenuItem_Click);
 			// 
-			// toolStripMenuItem14
+			// pdfDriversWithStaysEveryLineFileEachToolStripMenuItem
 			// 
-			this.toolStripMenuItem14.Name = "toolStripMenuItem14";
-			this.toolStripMenuItem14.Text = "PDF: drivers with stays, every line, a file each";
-			this.toolStripMenuItem14.Click += new System.EventHandler(this.toolStripMenuItem14_Click);
+			this.pdfDriversWithStaysEveryLineFileEachToolStripMenuItem.Name = "pdfDriversWithStaysEveryLineFileEachToolStripMenuItem";
+			this.pdfDriversWithStaysEveryLineFileEachToolStripMenuItem.Text = "PDF: drivers with stays, every line, a file each";
+			this.pdfDriversWithStaysEveryLineFileEachToolStripMenuItem.Click += new System.EventHandler(this.pdfDriversWithStaysEveryLineFileEachToolStripMenuItem_Click);
 			// 
 			// contextMenuStripExportDeutschlandToCsv
 			// 
 			this.contextMenuStripExportDeutschlandToCsv.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.checkMissingDataToolStripMenuItem1, this.toolStripMenuItem8, this.toolStripMenuItem15, this.toolStripMenuItem9, this.toolStripMenuItem12, this.toolStripMenuItem18, this.toolStripMenuItem10, this.toolStripMenuItem11, this.toolStripMenuItem17, this.toolStripMenuItem13, this.toolStripMenuItem14});
+				this.checkMissingDataToolStripMenuItem1, this.exportCsvDriversWithStaysToolStripMenuItem, this.exportCsvDriversWithStaysEveryLineToolStripMenuItem, this.pdfSelectedDriverToolStripMenuItem, this.pdfSelectedDriverEveryLineToolStripMenuItem, this.pdfEveryDriverToolStripMenuItem, this.pdfDriversWithStaysToolStripMenuItem, this.pdfDriversWithStaysEveryLineToolStripMenuItem, this.pdfEveryDriverFileEachToolStripMenuItem, this.pdfDriversWithStaysFileEachToolStripMenuItem, this.pdfDriversWithStaysEveryLineFileEachToolStripMenuItem});
 			this.contextMenuStripExportDeutschlandToCsv.Name = "contextMenuStripExportDeutschlandToCsv";
 			this.contextMenuStripExportDeutschlandToCsv.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStripExportDeutschlandToCsv_Opening);
 			// 
@@ -1708,16 +1708,16 @@ namespace Employment
 			this.button1.Text = "Upload the events for the selected days";
 			this.button1.Click += new System.EventHandler(this.button1_Click);
 			// 
-			// label45
+			// labelFillEventsFromGps
 			// 
-			this.label45.Location = new System.Drawing.Point(345, 306);
-			this.label45.Name = "label45";
-			this.label45.Size = new System.Drawing.Size(260, 20);
-			this.label45.Text = "Fill the events from GPS positions...";
-			this.label45.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.label45.ForeColor = System.Drawing.Color.Blue;
-			this.label45.Font = new System.Drawing.Font(this.Font, System.Drawing.FontStyle.Underline);
-			this.label45.Click += new System.EventHandler(this.label45_Click);
+			this.labelFillEventsFromGps.Location = new System.Drawing.Point(345, 306);
+			this.labelFillEventsFromGps.Name = "labelFillEventsFromGps";
+			this.labelFillEventsFromGps.Size = new System.Drawing.Size(260, 20);
+			this.labelFillEventsFromGps.Text = "Fill the events from GPS positions...";
+			this.labelFillEventsFromGps.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.labelFillEventsFromGps.ForeColor = System.Drawing.Color.Blue;
+			this.labelFillEventsFromGps.Font = new System.Drawing.Font(this.Font, System.Drawing.FontStyle.Underline);
+			this.labelFillEventsFromGps.Click += new System.EventHandler(this.labelFillEventsFromGps_Click);
 			// 
 			// listViewDelegacyItems
 			// 
@@ -1833,7 +1833,7 @@ namespace Employment
 			this.numericUpDownMinLongWork.Size = new System.Drawing.Size(70, 20);
 			this.numericUpDownMinLongWork.Minimum = new decimal(0);
 			this.numericUpDownMinLongWork.Maximum = new decimal(1440);
-			this.numericUpDownMinLongWork.ValueChanged += new System.EventHandler(this.numericUpDownMinLongWork_ValueChanged_1);
+			this.numericUpDownMinLongWork.ValueChanged += new System.EventHandler(this.numericUpDownMinLongWork_ValueChanged);
 			// 
 			// checkBoxAutomaticLoadingDetection
 			// 
@@ -1841,7 +1841,7 @@ namespace Employment
 			this.checkBoxAutomaticLoadingDetection.Name = "checkBoxAutomaticLoadingDetection";
 			this.checkBoxAutomaticLoadingDetection.Size = new System.Drawing.Size(260, 22);
 			this.checkBoxAutomaticLoadingDetection.Text = "Mark loadings";
-			this.checkBoxAutomaticLoadingDetection.CheckedChanged += new System.EventHandler(this.checkBoxAutomaticLoadingDetection_CheckedChanged_1);
+			this.checkBoxAutomaticLoadingDetection.CheckedChanged += new System.EventHandler(this.checkBoxAutomaticLoadingDetection_CheckedChanged);
 			// 
 			// labelLoadingsCsv
 			// 
@@ -1857,21 +1857,21 @@ namespace Employment
 			this.textBoxLoadingsCsv.Size = new System.Drawing.Size(260, 20);
 			this.textBoxLoadingsCsv.ReadOnly = true;
 			// 
-			// button4
+			// buttonOpenLoadingsCsv
 			// 
-			this.button4.Location = new System.Drawing.Point(345, 428);
-			this.button4.Name = "button4";
-			this.button4.Size = new System.Drawing.Size(127, 26);
-			this.button4.Text = "Open...";
-			this.button4.Click += new System.EventHandler(this.button4_Click_1);
+			this.buttonOpenLoadingsCsv.Location = new System.Drawing.Point(345, 428);
+			this.buttonOpenLoadingsCsv.Name = "buttonOpenLoadingsCsv";
+			this.buttonOpenLoadingsCsv.Size = new System.Drawing.Size(127, 26);
+			this.buttonOpenLoadingsCsv.Text = "Open...";
+			this.buttonOpenLoadingsCsv.Click += new System.EventHandler(this.buttonOpenLoadingsCsv_Click);
 			// 
-			// button5
+			// buttonClearLoadingsCsv
 			// 
-			this.button5.Location = new System.Drawing.Point(478, 428);
-			this.button5.Name = "button5";
-			this.button5.Size = new System.Drawing.Size(127, 26);
-			this.button5.Text = "Clear";
-			this.button5.Click += new System.EventHandler(this.button5_Click_1);
+			this.buttonClearLoadingsCsv.Location = new System.Drawing.Point(478, 428);
+			this.buttonClearLoadingsCsv.Name = "buttonClearLoadingsCsv";
+			this.buttonClearLoadingsCsv.Size = new System.Drawing.Size(127, 26);
+			this.buttonClearLoadingsCsv.Text = "Clear";
+			this.buttonClearLoadingsCsv.Click += new System.EventHandler(this.buttonClearLoadingsCsv_Click);
 			// 
 			// listViewDeutschlandItems
 			// 
@@ -1921,7 +1921,7 @@ namespace Employment
 			this.tabPageDataEntry.Controls.Add(this.formcalendar_dataentry);
 			this.tabPageDataEntry.Controls.Add(this.panelEventsDataEntry);
 			this.tabPageDataEntry.Controls.Add(this.button1);
-			this.tabPageDataEntry.Controls.Add(this.label45);
+			this.tabPageDataEntry.Controls.Add(this.labelFillEventsFromGps);
 			this.tabPageDelegacy.Controls.Add(this.listViewDelegacy);
 			this.tabPageDelegacy.Controls.Add(this.checkBoxExitedDelegacy);
 			this.tabPageDelegacy.Controls.Add(this.checkBoxNoEntryDataDelegacy);
@@ -1945,8 +1945,8 @@ namespace Employment
 			this.tabPageDeutschland.Controls.Add(this.checkBoxAutomaticLoadingDetection);
 			this.tabPageDeutschland.Controls.Add(this.labelLoadingsCsv);
 			this.tabPageDeutschland.Controls.Add(this.textBoxLoadingsCsv);
-			this.tabPageDeutschland.Controls.Add(this.button4);
-			this.tabPageDeutschland.Controls.Add(this.button5);
+			this.tabPageDeutschland.Controls.Add(this.buttonOpenLoadingsCsv);
+			this.tabPageDeutschland.Controls.Add(this.buttonClearLoadingsCsv);
 			this.tabPageDeutschland.Controls.Add(this.listViewDeutschlandItems);
 			this.panelEventsDataEntry.Controls.Add(this.dateTimePickerEvent01);
 			this.panelEventsDataEntry.Controls.Add(this.comboBoxEventType01);
@@ -2094,7 +2094,7 @@ namespace Employment
 		private System.Windows.Forms.ToolStripMenuItem programToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem addDriverToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemSimilarName;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem16;
+		private System.Windows.Forms.ToolStripMenuItem sendLogFilesByMailToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem addEventsToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem addDataFromExcelToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem addEventsFromCsvFile30minWorkToolStripMenuItem;
@@ -2113,16 +2113,16 @@ namespace Employment
 		private System.Windows.Forms.ToolStripMenuItem modifyDelegacyToolStripMenuItem;
 		private System.Windows.Forms.ContextMenuStrip contextMenuStripDelegacy;
 		private System.Windows.Forms.ToolStripMenuItem checkMissingDataToolStripMenuItem1;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem8;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem15;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem9;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem12;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem18;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem10;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem11;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem17;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem13;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem14;
+		private System.Windows.Forms.ToolStripMenuItem exportCsvDriversWithStaysToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem exportCsvDriversWithStaysEveryLineToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem pdfSelectedDriverToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem pdfSelectedDriverEveryLineToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem pdfEveryDriverToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem pdfDriversWithStaysToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem pdfDriversWithStaysEveryLineToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem pdfEveryDriverFileEachToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem pdfDriversWithStaysFileEachToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem pdfDriversWithStaysEveryLineFileEachToolStripMenuItem;
 		private System.Windows.Forms.ContextMenuStrip contextMenuStripExportDeutschlandToCsv;
 		private System.Windows.Forms.ToolStrip toolStrip;
 		private System.Windows.Forms.ToolStripLabel toolStripLabelTemplateName;
@@ -2278,7 +2278,7 @@ namespace Employment
 		private System.Windows.Forms.Button buttonAddEvent30;
 		private System.Windows.Forms.Button buttonDeleteEvent30;
 		private System.Windows.Forms.Button button1;
-		private System.Windows.Forms.Label label45;
+		private System.Windows.Forms.Label labelFillEventsFromGps;
 		private System.Windows.Forms.Label labelDailyCharge;
 		private System.Windows.Forms.NumericUpDown numericUpDownDailyCharge;
 		private System.Windows.Forms.CheckBox checkBox8Hour;
@@ -2292,8 +2292,8 @@ namespace Employment
 		private System.Windows.Forms.CheckBox checkBoxAutomaticLoadingDetection;
 		private System.Windows.Forms.Label labelLoadingsCsv;
 		private System.Windows.Forms.TextBox textBoxLoadingsCsv;
-		private System.Windows.Forms.Button button4;
-		private System.Windows.Forms.Button button5;
+		private System.Windows.Forms.Button buttonOpenLoadingsCsv;
+		private System.Windows.Forms.Button buttonClearLoadingsCsv;
 		private System.Windows.Forms.ListView listViewDeutschlandItems;
 	}
 }

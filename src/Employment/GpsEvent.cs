@@ -3,7 +3,7 @@ using System;
 namespace Employment
 {
 	/// <summary>
-	/// One stretch of driving or rest that label45_Click builds from the GPS positions. Idopont is
+	/// One stretch of driving or rest that labelFillEventsFromGps_Click builds from the GPS positions. Idopont is
 	/// its start and IdopontEnd its end; Tipus is "DRIVING" or "REST".
 	/// </summary>
 	public class GpsEvent

@@ -16,7 +16,7 @@ namespace DiscScanner
 		/// exception's message in result, followed by its cause's (SmtpException alone says only
 		/// that the message could not be sent).
 		/// </summary>
-		public static bool SendOverAetrSmptServer(string subject, string body, List<string> attachments, out string result)
+		public static bool SendOverAetrSmtpServer(string subject, string body, List<string> attachments, out string result)
 		{
 			try
 			{

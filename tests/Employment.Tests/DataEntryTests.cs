@@ -153,14 +153,14 @@ namespace Employment.Tests
 			using (TestHost h = Start())
 			{
 				PickDriverAndDays(h, 0);
-				h.AnswerDialogs(f => false, () => h.Call("label45_Click", null, EventArgs.Empty));
+				h.AnswerDialogs(f => false, () => h.Call("labelFillEventsFromGps_Click", null, EventArgs.Empty));
 				Assert.Equal(new[] { "06:30 3", "08:30 0" }, Rows(h));
 				Assert.Equal("ABC123", h.Get<string>("GPS_LICENSEPLATE"));
 				// On the next day a drive still running past midnight gets a closing rest at 23:59.
 				foreach (Button day in Descendants(h.Get<FormCalendar>("formcalendar_dataentry")).OfType<Button>()
 					.Where(b => Day1.Equals(b.Tag) || Day1.AddDays(1).Equals(b.Tag)).ToArray())
 					day.PerformClick();
-				h.AnswerDialogs(f => false, () => h.Call("label45_Click", null, EventArgs.Empty));
+				h.AnswerDialogs(f => false, () => h.Call("labelFillEventsFromGps_Click", null, EventArgs.Empty));
 				Assert.Equal(new[] { "06:10 3", "07:00 0", "21:30 3", "23:59 0" }, Rows(h));
 			}
 		}

@@ -58,7 +58,7 @@ namespace Employment.Tests
 
 		/// <summary>
 		/// Opens the tab and picks the driver as a click does and waits for the timer's reload; a loading of ABC-123 on
-		/// day 3 10:00 is opened first as button4 opens a file.
+		/// day 3 10:00 is opened first as buttonOpenLoadingsCsv opens a file.
 		/// </summary>
 		static ListView Show(TestHost h, string card)
 		{
@@ -232,7 +232,7 @@ namespace Employment.Tests
 				try
 				{
 					h.Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch { return false; } }, 10000);
-					h.Call("toolStripMenuItem16_Click", null, EventArgs.Empty);
+					h.Call("sendLogFilesByMailToolStripMenuItem_Click", null, EventArgs.Empty);
 					Assert.Contains("Email sent", h.Messages);
 					string mail = File.ReadAllText(Directory.GetFiles(Path.Combine(maildir, "new")).Single());
 					Assert.Contains("Subject: Discscanner log files", mail);
