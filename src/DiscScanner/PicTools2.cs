@@ -191,8 +191,7 @@ namespace DiscScanner
 			int b = (data) & 0xFF;
 			// The weighted root of squares keeps the result within 0..255; pure white gives about
 			// sqrt(65025) = 255.
-			int brightness = (int)Math.Sqrt((0.241 * r * r + 0.691 * g * g + 0.068 * b * b));
-			return brightness;
+			return (int)Math.Sqrt(0.241 * r * r + 0.691 * g * g + 0.068 * b * b);
 		}
 
 		/// <summary>
@@ -239,40 +238,38 @@ namespace DiscScanner
 		{
 			int width = ARRAY.GetLength(0);
 			int height = ARRAY[0].GetLength(0);
-			int BRIGHTNESS2 = BRIGHTNESS;
+			int BESTBRIGHTNESS = BRIGHTNESS;
 			int min = int.MaxValue;
 			// Tries each threshold from BRIGHTNESS up to 74 and keeps the one that leaves the
 			// fewest isolated zero pixels.
 			for (int br = BRIGHTNESS; br < 75; br++) {
-				byte[][] array2 = ToWorkPlace(ARRAY, br);
+				byte[][] workplace = ToWorkPlace(ARRAY, br);
 				int pixelnum = 0;
-				int gnum = 0;
 				for (int x = 0; x < width; x++) {
 					for (int y = 0; y < height; y++) {
-						if (array2[x][y] == 0) {
+						if (workplace[x][y] == 0) {
 							int num;
 							// Each 0-region is first filled with 5, so later scan steps never fill
 							// it again.
-							flood_fill8(array2, width, height, x, y, (byte)5, out num);
+							flood_fill8(workplace, width, height, x, y, (byte)5, out num);
 							// Only single-pixel specks are counted as noise, then recoloured to 3
 							// so they stay marked.
 							if (num < 2) {
 								pixelnum += num;
-								gnum++;
-								flood_fill8(array2, width, height, x, y, (byte)3, out num);
+								flood_fill8(workplace, width, height, x, y, (byte)3, out num);
 							}
 						}
 					}
 				}
 				if (pixelnum < min) {
 					min = pixelnum;
-					BRIGHTNESS2 = br;
+					BESTBRIGHTNESS = br;
 				}
 				// Stops the search once the noise rises by a third over the best count so far;
 				// while min is still 0 this stops at the first positive count.
 				if (pixelnum > min * 4 / 3) break;
 			}
-			return BRIGHTNESS2;
+			return BESTBRIGHTNESS;
 		}
 
 		/// <summary> Filter Brightness </summary>
@@ -319,47 +316,47 @@ namespace DiscScanner
 				// Codes map to fixed debug colours; any code not listed leaves the pixel black.
 				switch (array[i % width][i / width])
 				{
-					case 0:
+					case Shaping2.BLACK:
 						vector[i] = 0;
 						break;
-					case 1:
+					case Shaping2.WHITE:
 						vector[i] = 16777215;
 						break;
-					case 2:
+					case Shaping2.GRAY:
 						vector[i] = 8947848;
 						break;
-					case 3:
+					case Shaping2.RED:
 						vector[i] = 16711680;
 						break;
-					case 4:
+					case Shaping2.GREEN:
 						vector[i] = 65280;
 						break;
-					case 5:
+					case Shaping2.BLUE:
 						vector[i] = 255;
 						break;
-					case 6:
+					case Shaping2.YELLOW:
 						vector[i] = 16776960;
 						break;
-					case 20:
+					case Shaping2.ORANGE:
 						vector[i] = 12624000;
 						break;
-					case 7:
+					case Shaping2.PINK:
 						vector[i] = 16756912;
 						break;
-					case 8:
+					case Shaping2.CYAN:
 						vector[i] = 65535;
 						break;
 						
-					case 10:
+					case Shaping2.COLOR_REST:
 						vector[i] = Color.DarkSeaGreen.ToArgb();
 						break;
-					case 11:
+					case Shaping2.COLOR_DRIVE:
 						vector[i] = Color.Tomato.ToArgb();
 						break;
-					case 12:
+					case Shaping2.COLOR_WORK:
 						vector[i] = Color.CornflowerBlue.ToArgb();
 						break;
-					case 13:
+					case Shaping2.COLOR_AVIABILITY:
 						vector[i] = Color.Yellow.ToArgb();
 						break;
 				}
@@ -384,34 +381,34 @@ namespace DiscScanner
 				{
 					switch (array[i % width][i / width])
 					{
-						case 0:
+						case Shaping2.BLACK:
 							vector[i] = 0;
 							break;
-						case 1:
+						case Shaping2.WHITE:
 							vector[i] = 16777215;
 							break;
-						case 2:
+						case Shaping2.GRAY:
 							vector[i] = 8947848;
 							break;
-						case 3:
+						case Shaping2.RED:
 							vector[i] = 16711680;
 							break;
-						case 4:
+						case Shaping2.GREEN:
 							vector[i] = 65280;
 							break;
-						case 5:
+						case Shaping2.BLUE:
 							vector[i] = 255;
 							break;
-						case 6:
+						case Shaping2.YELLOW:
 							vector[i] = 16776960;
 							break;
-						case 20:
+						case Shaping2.ORANGE:
 							vector[i] = 12624000;
 							break;
-						case 7:
+						case Shaping2.PINK:
 							vector[i] = 16756912;
 							break;
-						case 8:
+						case Shaping2.CYAN:
 							vector[i] = 65535;
 							break;
 					}
@@ -420,10 +417,10 @@ namespace DiscScanner
 				{
 					switch (defarray[i % width][i / width])
 					{
-						case 0:
+						case Shaping2.BLACK:
 							vector[i] = 0;
 							break;
-						case 1:
+						case Shaping2.WHITE:
 							vector[i] = 16777215;
 							break;
 					}
@@ -443,12 +440,12 @@ namespace DiscScanner
 			int r2 = r*r;
 			int x;
 			// Distances are measured from pixel centres, hence the 0.5 offset from the centre r.
-			double dx = (double)0.5 - (double)r;
+			double dx = 0.5 - r;
 			int y;
 			for (x = 0; x < width; x++, dx++) {
 				double dx2 = dx*dx;
-				int[] fortmp = newData[x];
-				double dy = (double)0.5 - (double)r;
+				int[] column = newData[x];
+				double dy = 0.5 - r;
 				for (y = 0; y < width; y++, dy++) {
 					double dy2 = dy*dy;
 					double R2 = dx2+dy2;
@@ -458,10 +455,10 @@ namespace DiscScanner
 						// Each output pixel pulls from the source at the angle minus angle
 						// (inverse mapping), so no holes appear in the output.
 						double b = Math.Atan2(dy, dx) - angle;
-						int newX = (int)Math.Round((double)r + R*Math.Cos(b), System.MidpointRounding.AwayFromZero);
-						int newY = (int)Math.Round((double)r + R*Math.Sin(b), System.MidpointRounding.AwayFromZero);
+						int newX = (int)Math.Round(r + R*Math.Cos(b), System.MidpointRounding.AwayFromZero);
+						int newY = (int)Math.Round(r + R*Math.Sin(b), System.MidpointRounding.AwayFromZero);
 						if (newX >= 0 && newX < width && newY >= 0 && newY < width) {
-							fortmp[y] = array[newX][newY];
+							column[y] = array[newX][newY];
 						}
 					}
 				}
@@ -527,7 +524,7 @@ namespace DiscScanner
 			num_maxx = 1;
 			num_maxy = 1;
 
-			Point[] d41 = new Point[4]{
+			Point[] neighbours = new Point[4]{
 				new Point(0, -1),
 				new Point(-1, 0),
 				new Point(+1, 0),
@@ -546,9 +543,9 @@ namespace DiscScanner
 				{
 					Point point = points.First.Value;
 					points.RemoveFirst();
-					foreach (Point point4 in d41)
+					foreach (Point offset in neighbours)
 					{
-						Point p = new Point(point.X+point4.X, point.Y+point4.Y);
+						Point p = new Point(point.X+offset.X, point.Y+offset.Y);
 						if (p.X >= 0 && p.Y >= 0 && p.X < width && p.Y < height && array[p.X][p.Y] == _where_from)
 						{
 							points.AddLast(p);
@@ -624,7 +621,7 @@ namespace DiscScanner
 			devdx = 0;
 			devdy = 0;
 
-			Point[] d81 = new Point[8]{
+			Point[] neighbours = new Point[8]{
 				new Point(-1, -1),
 				new Point(+0, -1),
 				new Point(+1, -1),
@@ -645,9 +642,9 @@ namespace DiscScanner
 				{
 					Point point = points.First.Value;
 					points.RemoveFirst();
-					foreach (Point point8 in d81)
+					foreach (Point offset in neighbours)
 					{
-						Point p = new Point(point.X+point8.X, point.Y+point8.Y);
+						Point p = new Point(point.X+offset.X, point.Y+offset.Y);
 						if (p.X >= 0 && p.Y >= 0 && p.X < width && p.Y < height && array[p.X][p.Y] == _where_from)
 						{
 							points.AddLast(p);
@@ -702,8 +699,8 @@ namespace DiscScanner
 			}
 		}
 		
-		/// <summary> Calculate Avarage </summary>
-		private static double Avarage(int[] data)
+		/// <summary> Calculate Average </summary>
+		private static double Average(int[] data)
 		{
 			double num = 0;
 			double sum = 0;
@@ -741,8 +738,8 @@ namespace DiscScanner
 			int height = array[0].GetLength(0);
 			// The output size is the input scaled by QX and QY; each output pixel takes the
 			// nearest source pixel.
-			int width2 = (int)Math.Round((double)width*QX, MidpointRounding.AwayFromZero);
-			int height2 = (int)Math.Round((double)height*QY, MidpointRounding.AwayFromZero);
+			int width2 = (int)Math.Round(width*QX, MidpointRounding.AwayFromZero);
+			int height2 = (int)Math.Round(height*QY, MidpointRounding.AwayFromZero);
 			byte[][] dst = JaggedArrayOfByte(width2, height2);
 			for (int x = 0; x < width2; x++) {
 				for (int y = 0; y < height2; y++) {
@@ -873,8 +870,8 @@ namespace DiscScanner
 		{
 			//resX,resY are Resolution of Bitmap
 			//11811 : dots per metre at 300 dpi
-			float Magnification_X = (float)ResX / 11811f;
-			float Magnification_Y = (float)ResY / 11811f;
+			float Magnification_X = ResX / 11811f;
+			float Magnification_Y = ResY / 11811f;
 			// 11811 dots per metre is 300 dpi, so an image at 600 dpi (23622) comes out half size.
 			int DstWidth = (int)(SrcBitmap.Width / Magnification_X);
 			int DstHeight = (int)(SrcBitmap.Height / Magnification_Y);
@@ -899,7 +896,7 @@ namespace DiscScanner
 		public static ArrayList DiskCenterCircle()
 		{
 			int r = 4;
-			int R = 88;
+			int R = Shaping2.RadiusCenter;
 			int r2 = R - r;
 			int xc = R;
 			int yc = R;
@@ -926,12 +923,12 @@ namespace DiscScanner
 		public static ArrayList DiskOuterRing()
 		{
 			int r = 3;
-			int R = 743;
+			int R = Shaping2.RadiusDisk;
 			int R2 = R + r;
 			int xc = R2;
 			int yc = R2;
 			int LX = R2+R2+1;
-			ArrayList Center = new ArrayList();
+			ArrayList Ring = new ArrayList();
 			using (Bitmap bmp = new Bitmap(LX, LX, System.Drawing.Imaging.PixelFormat.Format32bppRgb))
 			{
 				using (Graphics g = Graphics.FromImage(bmp))
@@ -943,31 +940,29 @@ namespace DiscScanner
 					g.FillEllipse(Brushes.Red, xc-R, yc-R, 2*R, 2*R);
 					g.DrawImage(bmp, 0, 0);
 				}
-				FindColor(ref Center, bmp, Color.Black, R2, R2);
+				FindColor(ref Ring, bmp, Color.Black, R2, R2);
 			}
-			return Center;
+			return Ring;
 		}
 		
 		private static void FindColor(ref ArrayList list, Bitmap bitmap, Color color, int dx, int dy)
 		{
-			Color transparentColor = Color.Black;
+			Color searchColor = Color.Black;
 			// Shift has lower precedence than +, so this reads R << (16 + G) << (8 + B); all
 			// channels of black are 0, so it is 0.
-			int transparentDecimal = transparentColor.R << 16 + Color.Black.G << 8 + Color.Black.B;
+			int searchValue = searchColor.R << 16 + Color.Black.G << 8 + Color.Black.B;
 			int[][] array = BitmapToArray(bitmap);
-			// These names are swapped: height holds the x extent and width the y extent, so j is x
-			// and i is y.
-			int height = array.GetLength(0);
-			int width = array[0].GetLength(0);
-			for (int j = 0; j < height; j++)
+			int width = array.GetLength(0);
+			int height = array[0].GetLength(0);
+			for (int x = 0; x < width; x++)
 			{
-				for (int i = 0; i < width; i++)
+				for (int y = 0; y < height; y++)
 				{
-					if ((array[j][i] & 0xffffff) == transparentDecimal)
+					if ((array[x][y] & 0xffffff) == searchValue)
 					{
 						// Offsets are relative to (dx, dy), the circle centre, and are stored as
 						// shorts.
-						list.Add(new MyPoint(Convert.ToInt16(j-dx), Convert.ToInt16(i-dy)));
+						list.Add(new MyPoint(Convert.ToInt16(x-dx), Convert.ToInt16(y-dy)));
 					}
 				}
 			}

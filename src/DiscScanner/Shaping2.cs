@@ -146,7 +146,7 @@ namespace DiscScanner
 			for (i = 0; i < WIDTH; i++)
 				for (j = 0; j < HEIGHT; j++)
 				{
-					if (tWORKPLACE[i][j] == (byte)0)
+					if (tWORKPLACE[i][j] == 0)
 						CountBrightness++;
 				}
 
@@ -177,11 +177,11 @@ namespace DiscScanner
 			int Y;
 
 			int iii = 0;
-			while (SX < R1_SPEED)
+			while (SX < 400)
 			{
-				for (Y = 100; Y < (R1_SPEED - iii); Y++)
+				for (Y = 100; Y < (400 - iii); Y++)
 				{
-					// Each corner is sampled as a triangle between 100 and R1_SPEED pixels from
+					// Each corner is sampled as a triangle between 100 and 400 pixels from
 					// the edges, so the disc itself is not sampled.
 					int B = PicTools2.CalcBrightness(tWORKPLACE[Y][SX]);
 					if (B < PICBRIGHTNESS)
@@ -196,9 +196,9 @@ namespace DiscScanner
 
 			int CX = 100;
 			int jjj = 0;
-			while (CX < R1_SPEED)
+			while (CX < 400)
 			{
-				for (int X = (WIDTH - R1_SPEED) + jjj; X < (WIDTH - 100); X++)
+				for (int X = (WIDTH - 400) + jjj; X < (WIDTH - 100); X++)
 				{
 					int B = PicTools2.CalcBrightness(tWORKPLACE[X][CX]);
 					if (B < PICBRIGHTNESS)
@@ -213,9 +213,9 @@ namespace DiscScanner
 
 			int FY = HEIGHT - 1 - 100;
 			int kkk = 0;
-			while (FY > HEIGHT - 1 - R1_SPEED)
+			while (FY > HEIGHT - 1 - 400)
 			{
-				for (int X = 100; X < (R1_SPEED - kkk); X++)
+				for (int X = 100; X < (400 - kkk); X++)
 				{
 					int B = PicTools2.CalcBrightness(tWORKPLACE[X][FY]);
 					if (B < PICBRIGHTNESS)
@@ -230,9 +230,9 @@ namespace DiscScanner
 
 			int EY = HEIGHT - 1 - 100;
 			int lll = 0;
-			while (EY > HEIGHT - 1 - R1_SPEED)
+			while (EY > HEIGHT - 1 - 400)
 			{
-				for (int X1 = (WIDTH - R1_SPEED) + lll; X1 < (WIDTH - 100); X1++)
+				for (int X1 = (WIDTH - 400) + lll; X1 < (WIDTH - 100); X1++)
 				{
 					int B = PicTools2.CalcBrightness(tWORKPLACE[X1][EY]);
 					if (B < PICBRIGHTNESS)
@@ -277,14 +277,14 @@ namespace DiscScanner
 				byte[] t1 = tWORKPLACE[i];
 				for (int j = 5; j < (HEIGHT - 5); j++)
 				{
-					if (t1[j] == (byte)WHITE)
+					if (t1[j] == WHITE)
 					{
 						int i1, i2, j1, j2;
-						if ((i > 5) && (tWORKPLACE[i - 1][j] == (byte)WHITE))
+						if ((i > 5) && (tWORKPLACE[i - 1][j] == WHITE))
 						{ i1 = i + 5; i2 = i + 5; }
 						else
 						{ i1 = i - 5; i2 = i + 5; }
-						if ((j > 5) && (tWORKPLACE[i][j - 1] == (byte)WHITE))
+						if ((j > 5) && (tWORKPLACE[i][j - 1] == WHITE))
 						{ j1 = j + 5; j2 = j + 5; }
 						else
 						{ j1 = j - 5; j2 = j + 5; }
@@ -293,7 +293,7 @@ namespace DiscScanner
 						{
 							byte[] t2 = tTMPWORKPLACE[ii];
 							for (int jj = j1; jj <= j2; jj++)
-								t2[jj] = (byte)WHITE;
+								t2[jj] = WHITE;
 						}
 					}
 				}
@@ -302,21 +302,21 @@ namespace DiscScanner
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
 				{
-					if (tTMPWORKPLACE[i][j] == (byte)WHITE)
+					if (tTMPWORKPLACE[i][j] == WHITE)
 					{
 						int SQUARE, 
 							MINI, MINJ, MAXI, MAXJ,
-							BLACKCOUNT, REDCOUNT, GREENCOUNT, BLUECOUNT;
+							NUMMINI, NUMMINJ, NUMMAXI, NUMMAXJ;
 
-						PicTools2.flood_fill4(tTMPWORKPLACE, WIDTH, HEIGHT, i, j, (byte)YELLOW,
+						PicTools2.flood_fill4(tTMPWORKPLACE, WIDTH, HEIGHT, i, j, YELLOW,
 							out SQUARE, out MINI, out MINJ, out MAXI, out MAXJ,
-							out BLACKCOUNT, out REDCOUNT, out GREENCOUNT, out BLUECOUNT);
+							out NUMMINI, out NUMMINJ, out NUMMAXI, out NUMMAXJ);
 
 						// Only white regions of 1,550,000 to 1,750,000 pixels are taken as discs.
 						// A disc touching the image edge is rejected unless each of the four
-						// colour counts is under 230.
+						// edge counts is under 230.
 						if ((SQUARE < 1550000) || (SQUARE > 1750000))
-							PicTools2.flood_fill4(tTMPWORKPLACE, WIDTH, HEIGHT, i, j, (byte)GRAY);
+							PicTools2.flood_fill4(tTMPWORKPLACE, WIDTH, HEIGHT, i, j, GRAY);
 						else
 						{
 							bool IsBad = false;
@@ -324,8 +324,8 @@ namespace DiscScanner
 							if (MINJ == 0) IsBad = true;
 							if (MAXI == (WIDTH - 1)) IsBad = true;
 							if (MAXJ == (HEIGHT - 1)) IsBad = true;
-							if ((IsBad) && (BLACKCOUNT < 230) && (REDCOUNT < 230) &&
-											(GREENCOUNT < 230) && (BLUECOUNT < 230))
+							if ((IsBad) && (NUMMINI < 230) && (NUMMINJ < 230) &&
+											(NUMMAXI < 230) && (NUMMAXJ < 230))
 								IsBad = false;
 
 							if (!IsBad)
@@ -361,16 +361,16 @@ namespace DiscScanner
 				for (int j = 0; j < HEIGHT; j++)
 				{
 					if (i < ZERO)
-						tDATACOLOR[i][j] = 2;
+						tDATACOLOR[i][j] = GRAY;
 					else
 					if (j < ZERO)
-						tDATACOLOR[i][j] = 2;
+						tDATACOLOR[i][j] = GRAY;
 					else
 					if (i > (WIDTH - ZERO))
-						tDATACOLOR[i][j] = 2;
+						tDATACOLOR[i][j] = GRAY;
 					else
 					if (j > (HEIGHT - ZERO))
-						tDATACOLOR[i][j] = 2;
+						tDATACOLOR[i][j] = GRAY;
 				}
 			#endregion ZERO AREA
 
@@ -425,7 +425,7 @@ namespace DiscScanner
 							int kiY = Y;
 							while (KJ < 250)
 							{
-								tDATACOLOR[kiX][kiY] = (byte)CYAN;
+								tDATACOLOR[kiX][kiY] = CYAN;
 								KJ++;
 								kiY++;
 							}
@@ -463,13 +463,13 @@ namespace DiscScanner
 											MJ++;
 											iY++;
 										}
-										if ((BLACKCOUNT >= ORANGE) && (WHITECOUNT >= ORANGE))
+										if ((BLACKCOUNT >= 20) && (WHITECOUNT >= 20))
 											break;
 										MI++;
 										iX++;
 									}
 
-									if ((BLACKCOUNT < ORANGE) || (WHITECOUNT < ORANGE))
+									if ((BLACKCOUNT < 20) || (WHITECOUNT < 20))
 									{
 										int KI = 0;
 										int kiX = i;
@@ -479,7 +479,7 @@ namespace DiscScanner
 											int kiY = j;
 											while (KJ < 50)
 											{
-												tDATACOLOR[kiX][kiY] = (byte)PINK;
+												tDATACOLOR[kiX][kiY] = PINK;
 												KJ++;
 												kiY++;
 											}
@@ -501,7 +501,7 @@ namespace DiscScanner
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
 				{
-					if (tDATACOLOR[i][j] == (byte)PINK)
+					if (tDATACOLOR[i][j] == PINK)
 					{
 						int BLACKCOUNT = 0;
 						int WHITECOUNT = 0;
@@ -524,7 +524,7 @@ namespace DiscScanner
 
 						if ((BLACKCOUNT < 60) || (WHITECOUNT < 60))
 						{
-							tDATACOLOR[i][j] = (byte)GREEN;
+							tDATACOLOR[i][j] = GREEN;
 							tNUMBAD[i][j] = System.Math.Min(BLACKCOUNT, WHITECOUNT);
 							BLACKCOUNT = 0;
 							WHITECOUNT = 0;
@@ -545,7 +545,7 @@ namespace DiscScanner
 							}
 
 							if ((BLACKCOUNT < 60) || (WHITECOUNT < 60))
-								tDATACOLOR[i][j] = (byte)YELLOW;
+								tDATACOLOR[i][j] = YELLOW;
 						}
 					}
 				}
@@ -553,7 +553,7 @@ namespace DiscScanner
 
 			#region собрать желтые в группы
 			ArrayList listGroups = new ArrayList();
-			Groupping(tDATACOLOR, WIDTH, HEIGHT, YELLOW, OversizeDisk, ref listGroups);
+			Grouping(tDATACOLOR, WIDTH, HEIGHT, YELLOW, OversizeDisk, ref listGroups);
 			#endregion
 
 			#region перекраси самые зеленые большие группы в красный для внесения в, на конце, общий массив DiscPosition - тем самым найдены центры диска
@@ -561,32 +561,32 @@ namespace DiscScanner
 			{
 				ArrayList list = (ArrayList)listGroups[i];
 				list.Sort(new ItemComparer());
-				int lastindex = list.Count;
-				if (lastindex > 0)
+				int count = list.Count;
+				if (count > 0)
 				{
-					int X = ((Point)list[lastindex - 1]).X;
-					int Y = ((Point)list[lastindex - 1]).Y;
+					int X = ((Point)list[count - 1]).X;
+					int Y = ((Point)list[count - 1]).Y;
 
-					int MIN = tNUMBAD[X][Y];
+					int LIMIT = tNUMBAD[X][Y];
 					// The centre is the average of the points scoring no more than the third-best
 					// score times 5/4. For example, a third-best score of 8 gives a limit of 10.
 					// Groups with under 3 points use the worst score instead, so every point is
 					// included.
-					if (lastindex >= 3)
+					if (count >= 3)
 					{
 						X = ((Point)list[2]).X;
 						Y = ((Point)list[2]).Y;
-						MIN = (tNUMBAD[X][Y] * 5) / 4;
+						LIMIT = (tNUMBAD[X][Y] * 5) / 4;
 					}
 					double MSUMX = 0;
 					double MSUMY = 0;
 					int MCOUNT = 0;
-					for (int j = 0; j < lastindex; j++)
+					for (int j = 0; j < count; j++)
 					{
 						X = ((Point)list[j]).X;
 						Y = ((Point)list[j]).Y;
 						int TEK = tNUMBAD[X][Y];
-						if (TEK > MIN)
+						if (TEK > LIMIT)
 							break;
 						MSUMX += X;
 						MSUMY += Y;
@@ -594,7 +594,7 @@ namespace DiscScanner
 					}
 					int CENTERX = (int)System.Math.Round(MSUMX / MCOUNT, MidpointRounding.AwayFromZero);
 					int CENTERY = (int)System.Math.Round(MSUMY / MCOUNT, MidpointRounding.AwayFromZero);
-					tDATACOLOR[CENTERX][CENTERY] = (byte)RED;
+					tDATACOLOR[CENTERX][CENTERY] = RED;
 					// A box of SizeDisk 1452 is placed with its top-left corner 726 pixels left of
 					// and above the centre.
 					int LEFT = CENTERX - 726;
@@ -619,13 +619,13 @@ namespace DiscScanner
 					int CX = LEFT + ((PicTools2.MyPoint)listMyPointFromOuterRing[k]).X;
 					int CY = TOP  + ((PicTools2.MyPoint)listMyPointFromOuterRing[k]).Y;
 					if ((CX >= 0) && (CX < WIDTH) && (CY >= 0) && (CY < HEIGHT))
-						tDATACOLOR[CX][CY] = (byte)RED;
+						tDATACOLOR[CX][CY] = RED;
 				}
 				for (int k = 0; k < CountCenter; k++)
 				{
 					int CX = LEFT + ((PicTools2.MyPoint)listMyPointFromCenter[k]).X;
 					int CY = TOP  + ((PicTools2.MyPoint)listMyPointFromCenter[k]).Y;
-					tDATACOLOR[CX][CY] = (byte)BLUE;
+					tDATACOLOR[CX][CY] = BLUE;
 				}
 			}
 			#endregion
@@ -640,7 +640,7 @@ namespace DiscScanner
 		/// <param name="color"></param>
 		/// <param name="distance"></param>
 		/// <param name="ListGroups"></param>
-		private static void Groupping(byte[][] tDATACOLOR, int WIDTH, int HEIGHT, byte color, int distance, ref ArrayList ListGroups)
+		private static void Grouping(byte[][] tDATACOLOR, int WIDTH, int HEIGHT, byte color, int distance, ref ArrayList ListGroups)
 		{
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
@@ -707,7 +707,7 @@ namespace DiscScanner
 		/// <summary>
 		/// Searches angle of the first line by compar with four angles (averaging)
 		/// </summary>
-		/// <param name="tCOMPASSWORKPLACE"></param>
+		/// <param name="tWORKPLACE"></param>
 		/// <param name="angle"></param>
 		/// <returns></returns>
 		private static bool SearchAngleByCenter(ref byte[][] tWORKPLACE, out double angle)
@@ -719,27 +719,27 @@ namespace DiscScanner
 
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
-					if (tWORKPLACE[i][j] == (byte)BLACK)
+					if (tWORKPLACE[i][j] == BLACK)
 					{
-						int SQUARE, ExtentX, ExtentY, minx, miny;
-						PicTools2.flood_fill4(tWORKPLACE, WIDTH, HEIGHT, i, j, (byte)YELLOW, out SQUARE, out ExtentX, out ExtentY, out minx, out miny);
+						int SQUARE, minx, miny, maxx, maxy;
+						PicTools2.flood_fill4(tWORKPLACE, WIDTH, HEIGHT, i, j, YELLOW, out SQUARE, out minx, out miny, out maxx, out maxy);
 
 						// Black regions under 46000 pixels are turned gray; only large regions
 						// stay yellow for the column count.
 						if (SQUARE < 46000)
-							PicTools2.flood_fill4(tWORKPLACE, WIDTH, HEIGHT, i, j, (byte)GRAY);
+							PicTools2.flood_fill4(tWORKPLACE, WIDTH, HEIGHT, i, j, GRAY);
 					}
 
-			int[] t1 = new int[WIDTH];
+			int[] tYELLOW = new int[WIDTH];
 			for (int i = 0; i < WIDTH; i++)
 			{
-				t1[i] = 0;
+				tYELLOW[i] = 0;
 				// Counts yellow pixels up from the bottom row, stopping at the second non-yellow
 				// pixel, so one gap pixel is bridged.
 				for (int j = HEIGHT - 1, j_0 = 0; (j >= 0) && (j_0 < 2); j--)
 				{
-					if (tWORKPLACE[i][j] == (byte)YELLOW)
-						t1[i]++;
+					if (tWORKPLACE[i][j] == YELLOW)
+						tYELLOW[i]++;
 					else
 						j_0++;
 				}
@@ -755,12 +755,12 @@ namespace DiscScanner
 				for (int j = i - 14; j < i + 14; j++)
 				{
 					if (j < 0)
-						SUMWHITE += t1[j + WIDTH];
+						SUMWHITE += tYELLOW[j + WIDTH];
 					else
 					if (j >= WIDTH)
-						SUMWHITE += t1[j - WIDTH];
+						SUMWHITE += tYELLOW[j - WIDTH];
 					else
-						SUMWHITE += t1[j];
+						SUMWHITE += tYELLOW[j];
 				}
 
 				if (SUMWHITE >= MAXPIXEL)
@@ -776,14 +776,14 @@ namespace DiscScanner
 			if (Founded)
 				return true;
 
-			int[] X = new int[WIDTH];
+			int[] tWHITE = new int[WIDTH];
 			for (int i = 0; i < WIDTH; i++)
 			{
-				X[i] = 0;
+				tWHITE[i] = 0;
 				for (int j = HEIGHT / 2, j_0 = 0; (j >= 0) && (j_0 < 1); j--)
 				{
-					if (tWORKPLACE[i][j] == (byte)WHITE)
-						X[i]++;
+					if (tWORKPLACE[i][j] == WHITE)
+						tWHITE[i]++;
 					else
 						j_0++;
 				}
@@ -793,36 +793,36 @@ namespace DiscScanner
 			Founded = false;
 			for (int i = 0; i < WIDTH; i++)
 			{
-				int TEK = X[i];
-				int MIN = X[i];
-				// COLOR_AVIABILITY is used as the number 13 here: the 13 neighbours on each side
-				// are added, each capped at the smallest value seen so far outward from i. The
-				// score therefore rewards a peak that falls off steadily.
-				for (int j = i; j >= (i - COLOR_AVIABILITY); j--)
+				int TEK = tWHITE[i];
+				int MIN = tWHITE[i];
+				// The 13 neighbours on each side are added, each capped at the smallest value seen
+				// so far outward from i. The score therefore rewards a peak that falls off
+				// steadily.
+				for (int j = i; j >= (i - 13); j--)
 				{
 					int NEK;
 					if (j < 0)
-						NEK = X[j + WIDTH];
+						NEK = tWHITE[j + WIDTH];
 					else
 						if (j >= WIDTH)
-						NEK = X[j - WIDTH];
+						NEK = tWHITE[j - WIDTH];
 					else
-						NEK = X[j];
+						NEK = tWHITE[j];
 					if (NEK > MIN) NEK = MIN;
 					TEK += NEK;
 					MIN = NEK;
 				}
-				MIN = X[i];
-				for (int j = i; j <= (i + COLOR_AVIABILITY); j++)
+				MIN = tWHITE[i];
+				for (int j = i; j <= (i + 13); j++)
 				{
 					int NEK;
 					if (j < 0)
-						NEK = X[j + WIDTH];
+						NEK = tWHITE[j + WIDTH];
 					else
 						if (j >= WIDTH)
-						NEK = X[j - WIDTH];
+						NEK = tWHITE[j - WIDTH];
 					else
-						NEK = X[j];
+						NEK = tWHITE[j];
 					if (NEK > MIN) NEK = MIN;
 					TEK += NEK;
 					MIN = NEK;
@@ -842,7 +842,8 @@ namespace DiscScanner
 		/// <summary>
 		/// Searches angle of the first line by compar with four angles (averaging)
 		/// </summary>
-		/// <param name="tCOMPASSWORKPLACE"></param>
+		/// <param name="DY"></param>
+		/// <param name="tWORKPLACE"></param>
 		/// <param name="angle"></param>
 		/// <returns></returns>
 		public static bool SearchAngleTryDY(int DY, ref byte[][] tWORKPLACE, out double angle)
@@ -855,26 +856,26 @@ namespace DiscScanner
 			// # DOUBLED MIN
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
-					if ((tWORKPLACE[i][j] == (byte)BLACK) && (tWORKPLACE[(i + 1) % WIDTH][j] != (byte)BLACK))
-						tWORKPLACE[(i + 1) % WIDTH][j] = (byte)GRAY;
+					if ((tWORKPLACE[i][j] == BLACK) && (tWORKPLACE[(i + 1) % WIDTH][j] != BLACK))
+						tWORKPLACE[(i + 1) % WIDTH][j] = GRAY;
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
-					if (tWORKPLACE[i][j] == (byte)GRAY)
-						tWORKPLACE[i][j] = (byte)BLACK;
+					if (tWORKPLACE[i][j] == GRAY)
+						tWORKPLACE[i][j] = BLACK;
 
 			// # BLACK TO BE
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
-					if (tWORKPLACE[i][j] == (byte)BLACK)
+					if (tWORKPLACE[i][j] == BLACK)
 					{
-						int SQUARE, ExtentX, ExtentY, minx, miny;
-						PicTools2.flood_fill4(tWORKPLACE, WIDTH, HEIGHT, i, j, (byte)YELLOW,
-							out SQUARE, out ExtentX, out ExtentY, out minx, out miny);
+						int SQUARE, minx, miny, maxx, maxy;
+						PicTools2.flood_fill4(tWORKPLACE, WIDTH, HEIGHT, i, j, YELLOW,
+							out SQUARE, out minx, out miny, out maxx, out maxy);
 
 						// Black regions under 200 pixels are dropped as noise before the stripe
 						// test.
 						if (SQUARE < 200)
-							PicTools2.flood_fill4(tWORKPLACE, WIDTH, HEIGHT, i, j, (byte)GRAY);
+							PicTools2.flood_fill4(tWORKPLACE, WIDTH, HEIGHT, i, j, GRAY);
 					}
 
 			// # RED STRIPPE
@@ -888,7 +889,7 @@ namespace DiscScanner
 						{
 							int tx = (i + ii) % WIDTH;
 							int ty = (j + jj);
-							if ((tWORKPLACE[tx][ty] == (byte)YELLOW) || (tWORKPLACE[tx][ty] == (byte)RED))
+							if ((tWORKPLACE[tx][ty] == YELLOW) || (tWORKPLACE[tx][ty] == RED))
 								COUNTYELLOW++;
 						}
 					if (COUNTYELLOW > DAVLENIE)
@@ -897,114 +898,114 @@ namespace DiscScanner
 							{
 								int tx = (i + ii) % WIDTH;
 								int ty = (j + jj);
-								if (tWORKPLACE[tx][ty] == (byte)YELLOW)
-									tWORKPLACE[tx][ty] = (byte)RED;
+								if (tWORKPLACE[tx][ty] == YELLOW)
+									tWORKPLACE[tx][ty] = RED;
 							}
 				}
 			
-			bool[] Space = new bool[WIDTH];
+			bool[] MARKED = new bool[WIDTH];
 			for (int i = 0; i < WIDTH; i++)
-				Space[i] = false;
+				MARKED[i] = false;
 
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
 				{
-					Space[i] |= (tWORKPLACE[i][j] == (byte)RED);
+					MARKED[i] |= (tWORKPLACE[i][j] == RED);
 				}
 
 			for (int i = 0; i < WIDTH; i++)
-				if (Space[i])
+				if (MARKED[i])
 				{
-					tWORKPLACE[i][HEIGHT - 1] = (byte)RED;
+					tWORKPLACE[i][HEIGHT - 1] = RED;
 				}
 
-			int angle_to_fill = 0;
-			double[] angle1 = new double[16];
+			int countStart = 0;
+			double[] angleStart = new double[16];
 			// A start edge is a column where 60 columns with red follow 60 columns without.
 			// Columns wrap, so a mark crossing column 0 is still found. At most 16 edges are kept.
-			for (int i1 = 0; (i1 < WIDTH) && (angle_to_fill < 16); i1++)
+			for (int i1 = 0; (i1 < WIDTH) && (countStart < 16); i1++)
 			{
 				bool T1 = true;
 				for (int j1 = 0; T1 && (j1 < 60); j1++)
 				{
 					int ii1 = (i1 + j1) % WIDTH;
-					T1 &= Space[ii1];
+					T1 &= MARKED[ii1];
 				}
 
 				bool T = true;
 				for (int j = 0; T && (j < 60); j++)
 				{
 					int ii = (i1 - 1 - j + WIDTH) % WIDTH;
-					T &= !Space[ii];
+					T &= !MARKED[ii];
 				}
 
 				if (T1)
 				{
 					if (T)
 					{
-						angle1[angle_to_fill] = -System.Math.PI + System.Math.PI * 2 / WIDTH * i1;
-						angle_to_fill++;
+						angleStart[countStart] = -System.Math.PI + System.Math.PI * 2 / WIDTH * i1;
+						countStart++;
 					}
 				}
 			}
 
-			int angle_to_fill2 = 0;
-			double[] angle3 = new double[16];
-			for (int i = 0; (i < WIDTH) && (angle_to_fill2 < 16); i++)
+			int countEnd = 0;
+			double[] angleEnd = new double[16];
+			for (int i = 0; (i < WIDTH) && (countEnd < 16); i++)
 			{
 				bool T1 = true;
 				for (int j = 0; T1 && (j < 60); j++)
 				{
 					int ii = (i + j) % WIDTH;
-					T1 &= !Space[ii];
+					T1 &= !MARKED[ii];
 				}
 
 				bool T = true;
 				for (int j = 0; T && (j < 60); j++)
 				{
 					int ii = (i - 1 - j + WIDTH) % WIDTH;
-					T &= Space[ii];
+					T &= MARKED[ii];
 				}
 
 				if (T)
 				{
 					if (T1)
 					{
-						angle3[angle_to_fill2] = -System.Math.PI + System.Math.PI * 2 / WIDTH * i;
-						angle_to_fill2++;
+						angleEnd[countEnd] = -System.Math.PI + System.Math.PI * 2 / WIDTH * i;
+						countEnd++;
 					}
 				}
 			}
 
-			if (angle_to_fill == 0)
+			if (countStart == 0)
 				return false;
-			if (angle_to_fill2 == 0)
+			if (countEnd == 0)
 				return false;
 			// More than four candidate edges of either kind means the marks are not clear enough,
 			// so the caller tries the next DY or falls back.
-			if (angle_to_fill > 4)
+			if (countStart > 4)
 				return false;
-			if (angle_to_fill2 > 4)
+			if (countEnd > 4)
 				return false;
 
 			double MIN_DIFF = System.Math.PI * 2;
-			for (int i1 = 0; i1 < angle_to_fill; i1++)
+			for (int i1 = 0; i1 < countStart; i1++)
 			{
-				double MAX2 = angle1[i1];
-				for (int i2 = 0; i2 < angle_to_fill2; i2++)
+				double START = angleStart[i1];
+				for (int i2 = 0; i2 < countEnd; i2++)
 				{
-					double MAX1 = angle3[i2];
-					if (MAX1 < MAX2)
-						MAX1 += System.Math.PI * 2;
+					double END = angleEnd[i2];
+					if (END < START)
+						END += System.Math.PI * 2;
 					// A start edge and an end edge of the same mark should be half a turn apart.
 					// DIFF measures how far a pair is from exactly PI, and the angle is moved by
 					// half that error. For example, a start at 0.10 and an end at 3.30 give a gap
 					// of 3.20, an error of about 0.058, and an angle of about 0.129.
-					double DIFF = System.Math.Abs(MAX1 - MAX2 - System.Math.PI);
+					double DIFF = System.Math.Abs(END - START - System.Math.PI);
 					if (DIFF < MIN_DIFF)
 					{
 						MIN_DIFF = DIFF;
-						angle = MAX2 + (MAX1 - MAX2 - System.Math.PI) / 2.0;
+						angle = START + (END - START - System.Math.PI) / 2.0;
 					}
 				}
 			}
@@ -1034,21 +1035,21 @@ namespace DiscScanner
 				for (int j = 0; j < HEIGHT; j++)
 					if (tDATAZONE[i][j] == BLACK)
 					{
-						byte Remove = (byte)GRAY;
-						byte Over = (byte)RED;
-						int SQUARE, minx, miny, ExtentX, ExtentY;
-						PicTools2.flood_fill4(tDATAZONE, WIDTH, HEIGHT, i, j, Remove, out SQUARE, out minx, out miny, out ExtentX, out ExtentY);
+						byte Remove = GRAY;
+						byte Over = RED;
+						int SQUARE, minx, miny, maxx, maxy;
+						PicTools2.flood_fill4(tDATAZONE, WIDTH, HEIGHT, i, j, Remove, out SQUARE, out minx, out miny, out maxx, out maxy);
 						// Small black regions that touch the bottom row and begin at row 32 or
 						// lower stay gray, which removes the odometer line. Every other black
 						// region goes through RED back to BLACK.
-						if ((SQUARE > 300) || (ExtentY != (HEIGHT - 1)) || (miny < 32))
-							PicTools2.flood_fill4(tDATAZONE, WIDTH, HEIGHT, i, j, Over, out SQUARE, out minx, out miny, out ExtentX, out ExtentY);
+						if ((SQUARE > 300) || (maxy != (HEIGHT - 1)) || (miny < 32))
+							PicTools2.flood_fill4(tDATAZONE, WIDTH, HEIGHT, i, j, Over, out SQUARE, out minx, out miny, out maxx, out maxy);
 					}
 
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
-					if (tDATAZONE[i][j] == (byte)RED)
-						tDATAZONE[i][j] = (byte)BLACK;
+					if (tDATAZONE[i][j] == RED)
+						tDATAZONE[i][j] = BLACK;
 			#endregion
 
 			byte[][] tTMPZONE = PicTools2.Copy(tDATAZONE);
@@ -1067,10 +1068,10 @@ namespace DiscScanner
 						if (i2 < 0) i2 += WIDTH;
 						if (i3 >= WIDTH) i3 -= WIDTH;
 						if (i4 >= WIDTH) i4 -= WIDTH;
-						tTMPZONE[i1][j] = (byte)BLACK;
-						tTMPZONE[i2][j] = (byte)BLACK;
-						tTMPZONE[i3][j] = (byte)BLACK;
-						tTMPZONE[i4][j] = (byte)BLACK;
+						tTMPZONE[i1][j] = BLACK;
+						tTMPZONE[i2][j] = BLACK;
+						tTMPZONE[i3][j] = BLACK;
+						tTMPZONE[i4][j] = BLACK;
 					}
 
 			#region Найти застывший лед
@@ -1078,13 +1079,13 @@ namespace DiscScanner
 				for (int j = 0; j < HEIGHT; j++)
 					if (tTMPZONE[i][j] == BLACK)
 					{
-						byte Remove = (byte)GRAY;
-						byte Over = (byte)RED;
-						int SQUARE, minx, miny, ExtentX, ExtentY, BLACKCOUNT, REDCOUNT, GREENCOUNT, BLUECOUNT;
-						PicTools2.flood_fill8(tTMPZONE, WIDTH, HEIGHT, i, j, Over, out SQUARE, out minx, out miny, out ExtentX, out ExtentY,
-							out BLACKCOUNT, out REDCOUNT, out GREENCOUNT, out BLUECOUNT);
-						double w = ExtentX - minx + 1;
-						double h = ExtentY - miny + 1;
+						byte Remove = GRAY;
+						byte Over = RED;
+						int SQUARE, minx, miny, maxx, maxy, avgdx, avgdy, devdx, devdy;
+						PicTools2.flood_fill8(tTMPZONE, WIDTH, HEIGHT, i, j, Over, out SQUARE, out minx, out miny, out maxx, out maxy,
+							out avgdx, out avgdy, out devdx, out devdy);
+						double w = maxx - minx + 1;
+						double h = maxy - miny + 1;
 						double d2 = w / h;
 						double d3 = SQUARE / (w * h);
 						// Regions under 100 pixels, and small blobs whose size and aspect ratio
@@ -1095,7 +1096,7 @@ namespace DiscScanner
 							PicTools2.flood_fill8(tTMPZONE, WIDTH, HEIGHT, i, j, Remove);
 						}
 						else
-						if ((SQUARE > 150) && (SQUARE < R1_SPEED) && (d2 > 1.8) && (d2 < 3.4))
+						if ((SQUARE > 150) && (SQUARE < 400) && (d2 > 1.8) && (d2 < 3.4))
 						{
 							if ((w <= 45) && (h <= 20))
 							{
@@ -1118,7 +1119,7 @@ namespace DiscScanner
 			// so the widening never adds pixels to tDATAZONE.
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
-					if (tDATAZONE[i][j] == (byte)BLACK)
+					if (tDATAZONE[i][j] == BLACK)
 						tDATAZONE[i][j] = tTMPZONE[i][j];
 			#endregion
 
@@ -1128,8 +1129,8 @@ namespace DiscScanner
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j + (SIZEY - 1) < HEIGHT; j++)
 				{
-					int BLACKCOUNT = 0;
-					int WHITECOUNT = 0;
+					int REDCOUNT = 0;
+					int YELLOWCOUNT = 0;
 
 					for (int ii = 0; ii < SIZEX; ii++)
 					{
@@ -1138,23 +1139,23 @@ namespace DiscScanner
 						for (int jj = 0; jj < SIZEY; jj++)
 						{
 							int jjjj = j + jj;
-							if (tDATAZONE[iiii][jjjj] == (byte)RED)
-								BLACKCOUNT++;
-							if (tDATAZONE[iiii][jjjj] == (byte)YELLOW)
-								WHITECOUNT++;
+							if (tDATAZONE[iiii][jjjj] == RED)
+								REDCOUNT++;
+							if (tDATAZONE[iiii][jjjj] == YELLOW)
+								YELLOWCOUNT++;
 						}
 					}
 
 					bool Needed = false;
 					// A 3x3 window counts as filled when it has at most two non-red pixels and at
 					// most one of those is yellow. Its non-red pixels are then painted yellow.
-					if (BLACKCOUNT == SIZEX * SIZEY)
+					if (REDCOUNT == SIZEX * SIZEY)
 						Needed = true;
-					if (BLACKCOUNT == SIZEX * SIZEY - 1)
+					if (REDCOUNT == SIZEX * SIZEY - 1)
 						Needed = true;
-					if ((BLACKCOUNT == SIZEX * SIZEY - 2) && (WHITECOUNT == 1))
+					if ((REDCOUNT == SIZEX * SIZEY - 2) && (YELLOWCOUNT == 1))
 						Needed = true;
-					if ((BLACKCOUNT == SIZEX * SIZEY - 2) && (WHITECOUNT == 0))
+					if ((REDCOUNT == SIZEX * SIZEY - 2) && (YELLOWCOUNT == 0))
 						Needed = true;
 
 					if (Needed)
@@ -1166,8 +1167,8 @@ namespace DiscScanner
 							for (int jj = 0; jj < SIZEY; jj++)
 							{
 								int jjjj = j + jj;
-								if (tDATAZONE[iiii][jjjj] != (byte)RED)
-									tDATAZONE[iiii][jjjj] = (byte)YELLOW;
+								if (tDATAZONE[iiii][jjjj] != RED)
+									tDATAZONE[iiii][jjjj] = YELLOW;
 							}
 						}
 					}
@@ -1211,12 +1212,12 @@ namespace DiscScanner
 			#endregion
 
 			#region Для выравнивания сбитых границ
-			int n_8 = 16;
+			int BLOCKS = 16;
 			// Columns are split into 16 blocks. In any block with more than two borders at row 28
 			// or deeper, borders more than 2 rows below the block average are pulled back to that
 			// average.
-			int k = WIDTH / n_8 + 1;
-			for (int i = 0; i < n_8; i++)
+			int k = WIDTH / BLOCKS + 1;
+			for (int i = 0; i < BLOCKS; i++)
 			{
 				int AVG = 0;
 				int count = 0;
@@ -1251,9 +1252,9 @@ namespace DiscScanner
 				if (VALUE != -1)
 				{
 					int BLACKHEIGHT = HEIGHT - VALUE;
-					// Only a shift of at most 24 rows is applied, and one over 20 (ORANGE) only if
+					// Only a shift of at most 24 rows is applied, and one over 20 only if
 					// the run is longer than 16. Other columns are left unshifted.
-					if (((BLACKHEIGHT > ORANGE) && (tBORDER_W[i] <= 16)) || (BLACKHEIGHT > 24))
+					if (((BLACKHEIGHT > 20) && (tBORDER_W[i] <= 16)) || (BLACKHEIGHT > 24))
 						BLACKHEIGHT = 0;
 
 					// The column is moved down so its trace ends at the last row, and the freed
@@ -1261,7 +1262,7 @@ namespace DiscScanner
 					for (int j = HEIGHT - 1; j >= BLACKHEIGHT; j--)
 						tDATAZONE[i][j] = tDATAZONE[i][j - BLACKHEIGHT];
 					for (int j = BLACKHEIGHT - 1; j >= 0; j--)
-						tDATAZONE[i][j] = (byte)WHITE;
+						tDATAZONE[i][j] = WHITE;
 				}
 			}
 			#endregion
@@ -1303,21 +1304,21 @@ namespace DiscScanner
 				bool T2 = (COUNT_COUNTGREEN >= 6);
 				bool T3 = (COUNT_COUNTORANGE >= 6);
 
-				byte SUM = COLOR_REST;
+				byte ACTIVITY = COLOR_REST;
 
 				if (T3)
-					SUM = COLOR_DRIVE;
+					ACTIVITY = COLOR_DRIVE;
 				else if (T2)
-					SUM = COLOR_WORK;
+					ACTIVITY = COLOR_WORK;
 				else if (T1)
-					SUM = COLOR_AVIABILITY;
+					ACTIVITY = COLOR_AVIABILITY;
 
 				// The activity code is stored in rows 0 to 2, and in row 4 but not row 3. Later
 				// steps read only row 0.
-				tDATAZONE[i][0] = SUM;
-				tDATAZONE[i][1] = SUM;
-				tDATAZONE[i][2] = SUM;
-				tDATAZONE[i][4] = SUM;
+				tDATAZONE[i][0] = ACTIVITY;
+				tDATAZONE[i][1] = ACTIVITY;
+				tDATAZONE[i][2] = ACTIVITY;
+				tDATAZONE[i][4] = ACTIVITY;
 			}
 			#endregion
 
@@ -1411,13 +1412,13 @@ namespace DiscScanner
 			if (KILOMETER >= 25)
 			{
 				// Confidence check: with fewer than 16 counted marks per 5 km on average, the
-				// count is redone with the looser thresholds 12 and 10 (COLOR_WORK and COLOR_REST
-				// used as numbers). For example, KILOMETER 30 and SUMNB 84 give 84 / 6 = 14, so it
-				// reruns. KILOMETER is at least 25 here, so the divisor is never zero.
+				// count is redone with the looser thresholds 12 and 10. For example, KILOMETER 30
+				// and SUMNB 84 give 84 / 6 = 14, so it reruns. KILOMETER is at least 25 here, so
+				// the divisor is never zero.
 				if (SUMNB / (KILOMETER / 5) < 16)
 				{
 					tDATAZONE1 = PicTools2.Copy(tDATAZONE);
-					SearchKilometerZoneOnDisk(tDATAZONE1, COLOR_WORK, COLOR_REST, out KILOMETER, out SUMNB);
+					SearchKilometerZoneOnDisk(tDATAZONE1, 12, 10, out KILOMETER, out SUMNB);
 				}
 			}
 
@@ -1449,21 +1450,21 @@ namespace DiscScanner
 						if (j1 < 0) j1 = 0;
 						if (j2 >= HEIGHT) j2 = HEIGHT - 1;
 
-						tTMPZONE[i][j1] = (byte)BLACK;
-						tTMPZONE[i1][j] = (byte)BLACK;
-						tTMPZONE[i2][j] = (byte)BLACK;
-						tTMPZONE[i][j2] = (byte)BLACK;
+						tTMPZONE[i][j1] = BLACK;
+						tTMPZONE[i1][j] = BLACK;
+						tTMPZONE[i2][j] = BLACK;
+						tTMPZONE[i][j2] = BLACK;
 					}
 
 			#region Найти застывший лед
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
-					if (tTMPZONE[i][j] == (byte)BLACK)
+					if (tTMPZONE[i][j] == BLACK)
 					{
-						byte Remove = (byte)GRAY;
-						byte Over = (byte)BLUE;
-						int SQUARE, minx, miny, ExtentX, ExtentY;
-						PicTools2.flood_fill8(tTMPZONE, WIDTH, HEIGHT, i, j, Over, out SQUARE, out minx, out miny, out ExtentX, out ExtentY);
+						byte Remove = GRAY;
+						byte Over = BLUE;
+						int SQUARE, minx, miny, maxx, maxy;
+						PicTools2.flood_fill8(tTMPZONE, WIDTH, HEIGHT, i, j, Over, out SQUARE, out minx, out miny, out maxx, out maxy);
 						if (SQUARE < 100)
 							PicTools2.flood_fill8(tTMPZONE, WIDTH, HEIGHT, i, j, Remove);
 					}
@@ -1472,7 +1473,7 @@ namespace DiscScanner
 			#region Выборка оставшихся черных кужочков
 			for (int i = 0; i < WIDTH; i++)
 				for (int j = 0; j < HEIGHT; j++)
-					if (tDATAZONE[i][j] == (byte)BLACK)
+					if (tDATAZONE[i][j] == BLACK)
 						tDATAZONE[i][j] = tTMPZONE[i][j];
 			#endregion
 
@@ -1484,9 +1485,9 @@ namespace DiscScanner
 			byte[] tLINEBLACK = new byte[HEIGHT];
 			byte[] tLINEWHITE = new byte[HEIGHT];
 			for (int j = TOP; j < BOTTOM; j++)
-				tLINEBLACK[j] = (byte)WHITE;
+				tLINEBLACK[j] = WHITE;
 			for (int j = TOP; j < BOTTOM; j++)
-				tLINEWHITE[j] = (byte)BLACK;
+				tLINEWHITE[j] = BLACK;
 
 			int NB = 0;
 			int NW = 0;
@@ -1503,19 +1504,19 @@ namespace DiscScanner
 					{
 						// A row counts once per mark, because tLINEBLACK records which rows
 						// already turned blue.
-						if ((tDATAZONE[i][j] == (byte)BLUE) && (tLINEBLACK[j] != (byte)BLUE))
+						if ((tDATAZONE[i][j] == BLUE) && (tLINEBLACK[j] != BLUE))
 						{
-							tLINEBLACK[j] = (byte)BLUE;
+							tLINEBLACK[j] = BLUE;
 							NB++;
-							tDATAZONE[i][j] = (byte)YELLOW;
+							tDATAZONE[i][j] = YELLOW;
 						}
 					}
 					else
-					if ((tDATAZONE[i][j] != (byte)BLUE) && (tLINEWHITE[j] != (byte)WHITE))
+					if ((tDATAZONE[i][j] != BLUE) && (tLINEWHITE[j] != WHITE))
 					{
-						tLINEWHITE[j] = (byte)WHITE;
+						tLINEWHITE[j] = WHITE;
 						NW++;
-						tDATAZONE[i][j] = (byte)GREEN;
+						tDATAZONE[i][j] = GREEN;
 					}
 				}
 
@@ -1523,13 +1524,13 @@ namespace DiscScanner
 				{
 					SUMNB += NB;
 					KILOMETER += 5;
-					tDATAZONE[i][0] = (byte)RED;
-					tDATAZONE[i][1] = (byte)RED;
-					tDATAZONE[i][2] = (byte)RED;
+					tDATAZONE[i][0] = RED;
+					tDATAZONE[i][1] = RED;
+					tDATAZONE[i][2] = RED;
 					for (int j = TOP; j < BOTTOM; j++)
-						tLINEBLACK[j] = (byte)WHITE;
+						tLINEBLACK[j] = WHITE;
 					for (int j = TOP; j < BOTTOM; j++)
-						tLINEWHITE[j] = (byte)BLACK;
+						tLINEWHITE[j] = BLACK;
 					NB = 0;
 					NW = 0;
 					SearchBlack = false;
@@ -1538,9 +1539,9 @@ namespace DiscScanner
 				if (NW >= limNW)
 				{
 					for (int j = TOP; j < BOTTOM; j++)
-						tLINEBLACK[j] = (byte)WHITE;
+						tLINEBLACK[j] = WHITE;
 					for (int j = TOP; j < BOTTOM; j++)
-						tLINEWHITE[j] = (byte)BLACK;
+						tLINEWHITE[j] = BLACK;
 					NB = 0;
 					NW = 0;
 					SearchBlack = true;
