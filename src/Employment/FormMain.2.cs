@@ -25,7 +25,7 @@ namespace Employment
         // Methods
         //
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonUploadEvents_Click(object sender, EventArgs e)
         {
             // Uploads the timeline typed into the event pickers as one record per selected
             // calendar day for the selected driver, then asks the server once to process the
@@ -156,10 +156,8 @@ namespace Employment
 
             // The out-of-scope bounds are added after the loop, so they come after every work-time
             // marker in the list.
-            double mdt = DateTools.MyMinuteToAngle(DateTools.MyMinutesOfDate(mindt));
-            specificconditionlist.Add(new DiscDATA.stSpecificCondition(mdt, "OUT_OF_SCOPE_BEGIN"));
-            double Mdt = DateTools.MyMinuteToAngle(DateTools.MyMinutesOfDate(maxdt));
-            specificconditionlist.Add(new DiscDATA.stSpecificCondition(Mdt, "OUT_OF_SCOPE_END"));
+            specificconditionlist.Add(new DiscDATA.stSpecificCondition(DateTools.MyMinuteToAngle(DateTools.MyMinutesOfDate(mindt)), "OUT_OF_SCOPE_BEGIN"));
+            specificconditionlist.Add(new DiscDATA.stSpecificCondition(DateTools.MyMinuteToAngle(DateTools.MyMinutesOfDate(maxdt)), "OUT_OF_SCOPE_END"));
         }
 
         /// <summary>
@@ -209,28 +207,28 @@ namespace Employment
                 try
                 {
                     this.Cursor = Cursors.WaitCursor;
-                    string str = this.SendRequestUploadDisk(mem, boundary, newline);
+                    string reply = this.SendRequestUploadDisk(mem, boundary, newline);
                     this.Cursor = Cursors.Default;
                     // Each match includes the trailing LF. A reply that ends the line with CRLF
                     // matches none of the codes and is shown raw in the last branch.
-                    if (str.IndexOf("error-code: 0\n") != -1)
+                    if (reply.IndexOf("error-code: 0\n") != -1)
                     {
                     }
-                    else if (str.IndexOf("error-code: -10401\n") != -1)
-                    {
-                        MessageBox.Show(this.RES.GetString(this.RES.WARNING_FUTURE_DATE), this.RES.GetString(this.RES.HEADER_UPLOAD_DATA), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    }
-                    else if (str.IndexOf("error-code: -10402\n") != -1)
+                    else if (reply.IndexOf("error-code: -10401\n") != -1)
                     {
                         MessageBox.Show(this.RES.GetString(this.RES.WARNING_FUTURE_DATE), this.RES.GetString(this.RES.HEADER_UPLOAD_DATA), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    else if (str.IndexOf("error-code: -10101\n") != -1)
+                    else if (reply.IndexOf("error-code: -10402\n") != -1)
+                    {
+                        MessageBox.Show(this.RES.GetString(this.RES.WARNING_FUTURE_DATE), this.RES.GetString(this.RES.HEADER_UPLOAD_DATA), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+                    else if (reply.IndexOf("error-code: -10101\n") != -1)
                     {
                         MessageBox.Show(this.RES.GetString(this.RES.WARNING_INVALID_TERMINAL_ID), this.RES.GetString(this.RES.HEADER_UPLOAD_DATA), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     else
                     {
-                        MessageBox.Show(str);
+                        MessageBox.Show(reply);
                     }
                     // Whatever the reply is, and also after a caught exception, the loop goes on
                     // to the next day. A failed day stops neither the other days nor the
@@ -253,31 +251,31 @@ namespace Employment
         {
             // The processing request is sent once, after all days, whether or not the uploads
             // succeeded.
-            string s = "";
+            string reply = "";
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                s = this.SendRequestProcessingDisks();
+                reply = this.SendRequestProcessingDisks();
                 this.Cursor = Cursors.Default;
                 // The trailing LF stops "error-code: -1" from matching a longer code that begins
                 // the same way, such as "error-code: -10401".
-                if (s.IndexOf("error-code: 0\n") != -1)
+                if (reply.IndexOf("error-code: 0\n") != -1)
                 {
                 }
-                else if (s.IndexOf("error-code: -1\n") != -1)
+                else if (reply.IndexOf("error-code: -1\n") != -1)
                 {
                     MessageBox.Show(this.RES.GetString(this.RES.INFO_NODISC_PROCESSING), this.RES.GetString(this.RES.HEADER_START_PROCESSING), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 else
                 {
-                    MessageBox.Show(s, this.RES.GetString(this.RES.HEADER_START_PROCESSING), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(reply, this.RES.GetString(this.RES.HEADER_START_PROCESSING), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
                 this.Cursor = Cursors.Default;
-                this.RawLog("SendRequestProcessingDisks exception: " + exception2.Message);
-                MessageBox.Show(exception2.Message, this.RES.GetString(this.RES.ERROR_COMMUNICATION), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.RawLog("SendRequestProcessingDisks exception: " + exception.Message);
+                MessageBox.Show(exception.Message, this.RES.GetString(this.RES.ERROR_COMMUNICATION), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -369,18 +367,18 @@ namespace Employment
             double acc = 0;
             using (Stream stream = request.GetRequestStream())
             {
-                int ufs = 1024;
+                int chunksize = 1024;
                 double acc_t = 0;
                 // Writes in 1024-byte chunks with the last one shortened, e.g. 2500 bytes go as
                 // 1024, 1024 and 452.
-                for (int index = 0; index < mem.Length; index += ufs)
+                for (int index = 0; index < mem.Length; index += chunksize)
                 {
                     int asize = 0;
-                    if (index + ufs < mem.Length)
+                    if (index + chunksize < mem.Length)
                     {
-                        asize = ufs;
+                        asize = chunksize;
                     }
-                    if (index + ufs >= mem.Length)
+                    if (index + chunksize >= mem.Length)
                     {
                         asize = mem.Length - index;
                     }
@@ -389,7 +387,6 @@ namespace Employment
                     acc += asize;
                     if (acc - acc_t > mem.Length / 100)
                     {
-                        double rate = (double)acc / request.ContentLength;
                         acc_t = acc;
                     }
                 }
@@ -457,10 +454,10 @@ namespace Employment
         {
             bool alert = false;
             if (this.MarkSimilarNames && (int)e.Item.Tag > 0) alert = true;
-            ListView w = (ListView)sender;
+            ListView lv = (ListView)sender;
             if (e.Item.Selected)
             {
-                if (w.Focused)
+                if (lv.Focused)
                 {
                     if (!alert)
                     {
@@ -500,7 +497,7 @@ namespace Employment
                 using (SolidBrush brush = new SolidBrush(e.Item.BackColor))
                     e.Graphics.FillRectangle(brush, e.Bounds);
             }
-            using (SolidBrush brush = new SolidBrush(w.ForeColor))
+            using (SolidBrush brush = new SolidBrush(lv.ForeColor))
                 e.Graphics.DrawString(e.SubItem.Text, e.Item.Font, brush, e.Bounds.Location);
         }
 
@@ -814,7 +811,7 @@ namespace Employment
             this.AddFromExcel();
         }
 
-        private void addDataFromExcelToolStripMenuItem_Click(object sender, EventArgs e)
+        private void addEventsFromCsvFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.AddFromCsv(false);
         }

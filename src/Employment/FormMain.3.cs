@@ -32,33 +32,33 @@ namespace Employment
 			FirstDays = 0.0;
 			LastDays = 0.0;
 
-			String RES_SendRequestDelegacy = "";
+			String reply = "";
 			try
 			{
 				this.Cursor = Cursors.WaitCursor;
-				RES_SendRequestDelegacy = SendRequestDelegacy(cardid,year,month);
+				reply = SendRequestDelegacy(cardid,year,month);
 				this.Cursor = Cursors.Default;
 
 				// Success is found only by the errorCode 0 substring. Any other reply is an error.
 				// In SilentMode the message boxes are left out, but null is still returned.
-				if(RES_SendRequestDelegacy.IndexOf("<errorCode>0</errorCode>")==-1)
+				if(reply.IndexOf("<errorCode>0</errorCode>")==-1)
 				{
 					if(SilentMode == false)
 					{
-						if(RES_SendRequestDelegacy.IndexOf("<errorCode>-10101</errorCode>")!=-1)
+						if(reply.IndexOf("<errorCode>-10101</errorCode>")!=-1)
 							MessageBox.Show(RES.GetString(RES.WARNING_INVALID_TERMINAL_ID),RES.GetString(RES.HEADER_GET_DELEGACY),MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 						else
-							if(RES_SendRequestDelegacy.IndexOf("<errorCode>-13001</errorCode>")!=-1 && RES_SendRequestDelegacy.IndexOf("Base table or view not found")!=-1)
+							if(reply.IndexOf("<errorCode>-13001</errorCode>")!=-1 && reply.IndexOf("Base table or view not found")!=-1)
 								MessageBox.Show(RES.GetString(RES.WARNING_FUNCTION_NOTAVAILABLE),RES.GetString(RES.HEADER_GET_DELEGACY),MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 							else
-								MessageBox.Show(RES_SendRequestDelegacy,RES.GetString(RES.HEADER_GET_DELEGACY),MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+								MessageBox.Show(reply,RES.GetString(RES.HEADER_GET_DELEGACY),MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 					}
 					return null;
 				}
 			}
 			catch(Exception e)
 			{
-				// Line 35 may be skipped when the request throws, so the cursor is reset here.
+				// The reset after the request is skipped when it throws, so the cursor is reset here.
 				this.Cursor = Cursors.Default;
 				RawLog("SendRequestDelegacy exception: "+e.Message);
 				if(SilentMode == false)
@@ -70,10 +70,10 @@ namespace Employment
 			// With no resolver, external entities and DTDs in the reply are not fetched.
 			document.XmlResolver = null;
 			// LoadXml is outside the try, so malformed XML throws to the caller.
-			document.LoadXml(RES_SendRequestDelegacy);
+			document.LoadXml(reply);
 
 			XmlNodeList bejegyzesek = document.GetElementsByTagName("item");
-			ArrayList temp = new ArrayList();
+			ArrayList entries = new ArrayList();
 			for(int index=0;index<bejegyzesek.Count;index++)
 			{
 				XmlNode node = bejegyzesek.Item(index);
@@ -109,47 +109,47 @@ namespace Employment
 				}
 
 				if(_delegacy_deleted==0)
-					temp.Add(new DelegacyInfoItem(_delegacy_id,_delegacy_card_id,_delegacy_time,_delegacy_begin_end_type,_delegacy_begin_end_pos,_delegacy_source_type,_delegacy_licenseplate,_delegacy_creator,_delegacy_created,_delegacy_deleted));
+					entries.Add(new DelegacyInfoItem(_delegacy_id,_delegacy_card_id,_delegacy_time,_delegacy_begin_end_type,_delegacy_begin_end_pos,_delegacy_source_type,_delegacy_licenseplate,_delegacy_creator,_delegacy_created,_delegacy_deleted));
 			}
 
 			// The passes below compare only neighbouring entries, so they rely on this sort.
 			IComparer myComparerDelegacy = new DelegacyComparerClass();
-			temp.Sort(myComparerDelegacy);
+			entries.Sort(myComparerDelegacy);
 			// Removes repeated entries. Id, card and creation time are not compared, so the same
 			// event stored twice under different ids is kept once. Walking backwards keeps
 			// RemoveAt from shifting entries not yet visited.
-			for (int index = temp.Count - 2; index >= 0; index--)
+			for (int index = entries.Count - 2; index >= 0; index--)
 			{
-				DelegacyInfoItem current = (DelegacyInfoItem)temp[index];
-				DelegacyInfoItem next = (DelegacyInfoItem)temp[index + 1];
+				DelegacyInfoItem current = (DelegacyInfoItem)entries[index];
+				DelegacyInfoItem next = (DelegacyInfoItem)entries[index + 1];
 				if (
 					current.Delegacy_time == next.Delegacy_time && current.Delegacy_begin_end_type == next.Delegacy_begin_end_type && current.Delegacy_begin_end_pos == next.Delegacy_begin_end_pos && current.Delegacy_source_type == next.Delegacy_source_type && current.Delegacy_licenseplate == next.Delegacy_licenseplate && current.Delegacy_creator == next.Delegacy_creator
 				   )
 				{
-					temp.RemoveAt(index + 1);
+					entries.RemoveAt(index + 1);
 				}
 			}
 
 			// A BEGIN and an END at the same time cancel each other, and both are removed. The
 			// extra index-- steps past the pair that was removed.
-			for (int index = temp.Count - 2; index >= 0; index--)
+			for (int index = entries.Count - 2; index >= 0; index--)
 			{
-				DelegacyInfoItem current = (DelegacyInfoItem)temp[index];
-				DelegacyInfoItem next = (DelegacyInfoItem)temp[index + 1];
+				DelegacyInfoItem current = (DelegacyInfoItem)entries[index];
+				DelegacyInfoItem next = (DelegacyInfoItem)entries[index + 1];
 				if (current.Delegacy_time == next.Delegacy_time && (current.Delegacy_begin_end_type!=next.Delegacy_begin_end_type) && current.Delegacy_deleted==0 && next.Delegacy_deleted==0)
 				{
-					temp.RemoveAt(index + 1); temp.RemoveAt(index); index--;
+					entries.RemoveAt(index + 1); entries.RemoveAt(index); index--;
 				}
 			}
 
 			// A REST END that comes less than 10 minutes before a BORDER event is moved to one
 			// minute after it. It is tagged HU after a border END and X after a border BEGIN.
 			// Example: REST END 08:05 and BORDER END 08:12 give a REST END at 08:13 with HU.
-			for (int index = 0; index < temp.Count-1; index++)
+			for (int index = 0; index < entries.Count-1; index++)
 			{
 
-				DelegacyInfoItem current = (DelegacyInfoItem)temp[index];
-				DelegacyInfoItem next = (DelegacyInfoItem)temp[index + 1];
+				DelegacyInfoItem current = (DelegacyInfoItem)entries[index];
+				DelegacyInfoItem next = (DelegacyInfoItem)entries[index + 1];
 				if (current.Delegacy_source_type=="REST" && current.Delegacy_begin_end_type=="END" && next.Delegacy_source_type=="BORDER")
 				{
 					if (next.Delegacy_begin_end_type == "END" || next.Delegacy_begin_end_type == "BEGIN")
@@ -166,18 +166,18 @@ namespace Employment
 			}
 
 			// Times were moved above, so the list is sorted again before the next pass.
-			temp.Sort(myComparerDelegacy);
+			entries.Sort(myComparerDelegacy);
 			// Looks for an entry on plate A, a REST BEGIN on plate B, a REST END on plate A and an
 			// END on plate B. If the two REST entries are at most 10 minutes apart, they are moved
 			// so the END comes one minute before the BEGIN. Example: 10:00 and 10:08 give diff 8,
 			// so the BEGIN moves to 10:04 and the END to 10:03. The bound lets the last window end
 			// at the last entry.
-			for (int index = 0; index < temp.Count-3; index++)
+			for (int index = 0; index < entries.Count-3; index++)
 			{
-				DelegacyInfoItem current = (DelegacyInfoItem)temp[index];
-				DelegacyInfoItem current1 = (DelegacyInfoItem)temp[index+1];
-				DelegacyInfoItem current2 = (DelegacyInfoItem)temp[index+2];
-				DelegacyInfoItem current3 = (DelegacyInfoItem)temp[index+3];
+				DelegacyInfoItem current = (DelegacyInfoItem)entries[index];
+				DelegacyInfoItem current1 = (DelegacyInfoItem)entries[index+1];
+				DelegacyInfoItem current2 = (DelegacyInfoItem)entries[index+2];
+				DelegacyInfoItem current3 = (DelegacyInfoItem)entries[index+3];
 				if (current1.Delegacy_source_type == "REST" && current1.Delegacy_begin_end_type=="BEGIN" &&
 					current2.Delegacy_source_type=="REST" && current2.Delegacy_begin_end_type=="END" &&
 					current.Delegacy_begin_end_type=="BEGIN" && current3.Delegacy_begin_end_type=="END" &&
@@ -196,60 +196,60 @@ namespace Employment
 			}
 
 			// Sorted again because the pass above can put an END before a BEGIN.
-			temp.Sort(myComparerDelegacy);
-			// far is the last entry before the month and far2 the first after it. Everything
-			// beyond these two is removed, so one entry on each side still anchors periods that
-			// cross the month edges.
-			DelegacyInfoItem far = null;
-			DelegacyInfoItem far2 = null;
-			for (int index = 0; index < temp.Count; index++)
+			entries.Sort(myComparerDelegacy);
+			// lastbefore is the last entry before the month and firstafter the first after it.
+			// Everything beyond these two is removed, so one entry on each side still anchors
+			// periods that cross the month edges.
+			DelegacyInfoItem lastbefore = null;
+			DelegacyInfoItem firstafter = null;
+			for (int index = 0; index < entries.Count; index++)
 			{
-				DelegacyInfoItem current = (DelegacyInfoItem)temp[index];
+				DelegacyInfoItem current = (DelegacyInfoItem)entries[index];
 				if (current.Delegacy_time < BeginOfMONTHDELEGACY)
-				{ far = current; }
+				{ lastbefore = current; }
 				if (current.Delegacy_time > EndOfMONTHDELEGACY)
-				{ far2 = current; break; }
+				{ firstafter = current; break; }
 			}
 
-			for (int index = temp.Count - 1; index >= 0; index--)
+			for (int index = entries.Count - 1; index >= 0; index--)
 			{
-				DelegacyInfoItem current = (DelegacyInfoItem)temp[index];
-				if (far != null && current.Delegacy_time < far.Delegacy_time)
-				{ temp.RemoveAt(index); }
-				if (far2 != null && current.Delegacy_time > far2.Delegacy_time)
-				{ temp.RemoveAt(index); }
+				DelegacyInfoItem current = (DelegacyInfoItem)entries[index];
+				if (lastbefore != null && current.Delegacy_time < lastbefore.Delegacy_time)
+				{ entries.RemoveAt(index); }
+				if (firstafter != null && current.Delegacy_time > firstafter.Delegacy_time)
+				{ entries.RemoveAt(index); }
 			}
 
 			// REST entries tagged HU inside the month are dropped. Those outside it are kept and
 			// shown in lower case below.
-			for (int index = temp.Count - 1; index >= 0; index--)
+			for (int index = entries.Count - 1; index >= 0; index--)
 			{
-				DelegacyInfoItem current = (DelegacyInfoItem)temp[index];
+				DelegacyInfoItem current = (DelegacyInfoItem)entries[index];
 				if(current.Delegacy_time.Year == year && current.Delegacy_time.Month == month && current.Delegacy_source_type=="REST" && current.Delegacy_begin_end_pos=="HU")
 				{
-					temp.RemoveAt(index);
+					entries.RemoveAt(index);
 				}
 			}
 
 			// Only the month number is compared, not the year.
-			if (temp.Count==1)
+			if (entries.Count==1)
 			{
-				DelegacyInfoItem current = (DelegacyInfoItem)temp[0];
+				DelegacyInfoItem current = (DelegacyInfoItem)entries[0];
 				if (current.Delegacy_time.Month != month)
-					temp.RemoveAt(0);
+					entries.RemoveAt(0);
 			}
 
-			if (temp.Count == 2)
+			if (entries.Count == 2)
 			{
-				DelegacyInfoItem current = (DelegacyInfoItem)temp[0];
-				DelegacyInfoItem current2 = (DelegacyInfoItem)temp[1];
+				DelegacyInfoItem current = (DelegacyInfoItem)entries[0];
+				DelegacyInfoItem current2 = (DelegacyInfoItem)entries[1];
 				if (current.Delegacy_time.Month != month && current2.Delegacy_time.Month != month)
-				{ temp.RemoveAt(1); temp.RemoveAt(0); }
+				{ entries.RemoveAt(1); entries.RemoveAt(0); }
 			}
 
-			for (int index = temp.Count-1; index>=0; index--)
+			for (int index = entries.Count-1; index>=0; index--)
 			{
-				DelegacyInfoItem current = (DelegacyInfoItem)temp[index];
+				DelegacyInfoItem current = (DelegacyInfoItem)entries[index];
 				if (current.Delegacy_source_type == "REST" && current.Delegacy_begin_end_pos=="HU")
 				{ current.Delegacy_begin_end_pos="hu"; current.Delegacy_begin_end_pos_overall="hu";}
 			}
@@ -260,7 +260,7 @@ namespace Employment
 			// end. A leading BEGIN makes no line by itself; it is paired when the next entry is
 			// visited.
 			ArrayList delegacylist = new ArrayList();
-			for(int index=0;index<temp.Count;index++)
+			for(int index=0;index<entries.Count;index++)
 			{
 				DelegacyInfoItem prev = null;
 				DelegacyInfoItem current = null;
@@ -268,12 +268,12 @@ namespace Employment
 
 				if (index - 1 >= 0)
 				{
-					prev = (DelegacyInfoItem)temp[index - 1];
+					prev = (DelegacyInfoItem)entries[index - 1];
 				}
-				current = (DelegacyInfoItem)temp[index];
-				if (index+1 < temp.Count)
+				current = (DelegacyInfoItem)entries[index];
+				if (index+1 < entries.Count)
 				{
-					next = (DelegacyInfoItem)temp[index+1];
+					next = (DelegacyInfoItem)entries[index+1];
 				}
 
 				DelegacyInfoItem elotte = null;
@@ -300,7 +300,7 @@ namespace Employment
 				if (prev == null && next == null)
 				{
 					if (current.Delegacy_begin_end_type == "BEGIN")
-					{ elotte = current; utanna = new DelegacyInfoItem(-1, current.Delegacy_card_id, DateTime.MaxValue, "END", "", "", "", "PRGEOF", DateTime.UtcNow, current.Delegacy_deleted); ;}
+					{ elotte = current; utanna = new DelegacyInfoItem(-1, current.Delegacy_card_id, DateTime.MaxValue, "END", "", "", "", "PRGEOF", DateTime.UtcNow, current.Delegacy_deleted);}
 					if (current.Delegacy_begin_end_type == "END")
 					{ elotte = new DelegacyInfoItem(-1, current.Delegacy_card_id, DateTime.MinValue, "BEGIN", "", "", "", "PRGEOF", DateTime.UtcNow, current.Delegacy_deleted); utanna = current;}
 				}
@@ -324,10 +324,10 @@ namespace Employment
 			// TH to TH) less than XLIMIT hours apart. Example: an end at 18:00 and a begin at
 			// 06:00 the next day are 12 hours apart. After each join the scan restarts from the
 			// start, until a full pass joins nothing.
-			bool fo = false;
+			bool joined = false;
 			do
 			{
-				fo = false;
+				joined = false;
 				for (int index = 0; index + 1 < delegacylist.Count; index++)
 				{
 					ArrayList lista = (ArrayList)delegacylist[index];
@@ -335,12 +335,12 @@ namespace Employment
 					DelegacyInfoItem aLast = ((DelegacyInfoLine)lista[lista.Count - 1]).ItemEnd;
 					DelegacyInfoItem b1st = ((DelegacyInfoLine)listb[0]).ItemBegin;
 					if (aLast.Delegacy_begin_end_pos == "X" && b1st.Delegacy_begin_end_pos == "TH")
-					{ if (b1st.Delegacy_time.Subtract(aLast.Delegacy_time).TotalHours<XLIMIT) fo = true; }
+					{ if (b1st.Delegacy_time.Subtract(aLast.Delegacy_time).TotalHours<XLIMIT) joined = true; }
 					if (aLast.Delegacy_begin_end_pos == "TH" && b1st.Delegacy_begin_end_pos == "X")
-					{ if (b1st.Delegacy_time.Subtract(aLast.Delegacy_time).TotalHours < XLIMIT) fo = true; }
+					{ if (b1st.Delegacy_time.Subtract(aLast.Delegacy_time).TotalHours < XLIMIT) joined = true; }
 					if (aLast.Delegacy_begin_end_pos == "X" && b1st.Delegacy_begin_end_pos == "X")
-					{ if (b1st.Delegacy_time.Subtract(aLast.Delegacy_time).TotalHours < XLIMIT) fo = true; }
-					if (fo == true)
+					{ if (b1st.Delegacy_time.Subtract(aLast.Delegacy_time).TotalHours < XLIMIT) joined = true; }
+					if (joined == true)
 					{
 						for (int j = 0; j < listb.Count; j++)
 							lista.Add(listb[j]);
@@ -350,7 +350,7 @@ namespace Employment
 					}
 				}
 
-			} while (fo == true);
+			} while (joined == true);
 
 			// Clips the first period to the start of the month. A line lying wholly before the
 			// month is hidden from the overall view. FirstDays counts days from the month start to
@@ -396,9 +396,9 @@ namespace Employment
 				ArrayList inner2 = (ArrayList)delegacylist[delegacylist.Count - 1];
 				DelegacyInfoLine ill12 = (DelegacyInfoLine)inner2[((DelegacyInfoLine)inner2[0]).Visible_overall ? 0 : 1];
 				DelegacyInfoLine illL2 = (DelegacyInfoLine)inner2[inner2.Count - 1];
-				DelegacyInfoItem ill12b = illL2.ItemBegin;
-				DelegacyInfoItem ill12e = illL2.ItemEnd;
-				if (ill12b.Delegacy_time > EndOfMONTHDELEGACY && ill12e.Delegacy_time > EndOfMONTHDELEGACY && inner2.Count > 1)
+				DelegacyInfoItem illL2b = illL2.ItemBegin;
+				DelegacyInfoItem illL2e = illL2.ItemEnd;
+				if (illL2b.Delegacy_time > EndOfMONTHDELEGACY && illL2e.Delegacy_time > EndOfMONTHDELEGACY && inner2.Count > 1)
 				{
 					illL2.Visible_overall = false;
 					DelegacyInfoLine ill0 = (DelegacyInfoLine)inner2[inner2.Count-2];
@@ -408,19 +408,19 @@ namespace Employment
 					LastDays = EndOfMONTHDELEGACY.Subtract(ill12.ItemBegin.Delegacy_time_overall).TotalDays;
 				}
 
-				if (ill12b.Delegacy_time <= EndOfMONTHDELEGACY && ill12e.Delegacy_time > EndOfMONTHDELEGACY)
+				if (illL2b.Delegacy_time <= EndOfMONTHDELEGACY && illL2e.Delegacy_time > EndOfMONTHDELEGACY)
 				{
-					if (ill12e.Delegacy_time != DateTime.MaxValue)
+					if (illL2e.Delegacy_time != DateTime.MaxValue)
 					{
-						ill12e.Delegacy_time_overall = EndOfMONTHDELEGACY;
-						ill12e.Delegacy_begin_end_pos_overall = "";
-						ill12e.Delegacy_creator_overall = "PRGEOF";
+						illL2e.Delegacy_time_overall = EndOfMONTHDELEGACY;
+						illL2e.Delegacy_begin_end_pos_overall = "";
+						illL2e.Delegacy_creator_overall = "PRGEOF";
 						LastDays = EndOfMONTHDELEGACY.Subtract(ill12.ItemBegin.Delegacy_time_overall).TotalDays;
 					}
 					else
 					{
-						ill12e.Delegacy_begin_end_pos_overall = "";
-						ill12e.Delegacy_creator_overall = "PRG";
+						illL2e.Delegacy_begin_end_pos_overall = "";
+						illL2e.Delegacy_creator_overall = "PRG";
 					}
 				}
 			}
@@ -524,30 +524,30 @@ namespace Employment
 			DateTime value;
 			// Each flag is true when the cell does not parse: it is blank or shows MISSINGDATA. A
 			// true flag marks the side to be added, and only that side is sent below.
-			bool hasbegintime = (DateTime.TryParseExact(item.SubItems[0].Text, "yyyy.MM.dd. HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out value) == false);
-			bool hasendtime = (DateTime.TryParseExact(item.SubItems[2].Text, "yyyy.MM.dd. HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out value) == false);
+			bool beginmissing = (DateTime.TryParseExact(item.SubItems[0].Text, "yyyy.MM.dd. HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out value) == false);
+			bool endmissing = (DateTime.TryParseExact(item.SubItems[2].Text, "yyyy.MM.dd. HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out value) == false);
 			// The dialog opens only when exactly one side is missing. If both sides are missing or
 			// both are present, nothing happens.
-			if (hasbegintime == true) { if (hasendtime == true) { return;} }
-			if (hasbegintime == false && hasendtime == false) { return; }
+			if (beginmissing == true) { if (endmissing == true) { return;} }
+			if (beginmissing == false && endmissing == false) { return; }
 
-			FormDelegacy form2 = new FormDelegacy(hasbegintime, hasendtime, this.formcalendar_delegacy.YEAR, this.formcalendar_delegacy.MONTH);
-			form2.SetBeginInfo(item1.Delegacy_time, item1.Delegacy_begin_end_pos);
-			form2.SetEndInfo(item2.Delegacy_time, item2.Delegacy_begin_end_pos);
+			FormDelegacy dlg = new FormDelegacy(beginmissing, endmissing, this.formcalendar_delegacy.YEAR, this.formcalendar_delegacy.MONTH);
+			dlg.SetBeginInfo(item1.Delegacy_time, item1.Delegacy_begin_end_pos);
+			dlg.SetEndInfo(item2.Delegacy_time, item2.Delegacy_begin_end_pos);
 
 			// The values are read before Dispose, whatever button was pressed. They are only used
 			// on OK.
-			DialogResult res = form2.ShowDialog(this);
-			DateTime newtime1; String newpos1; form2.GetBeginInfo(out newtime1, out newpos1);
-			DateTime newtime2; String newpos2; form2.GetEndInfo(out newtime2, out newpos2);
-			form2.Dispose(); form2 = null;
+			DialogResult res = dlg.ShowDialog(this);
+			DateTime newtime1; String newpos1; dlg.GetBeginInfo(out newtime1, out newpos1);
+			DateTime newtime2; String newpos2; dlg.GetEndInfo(out newtime2, out newpos2);
+			dlg.Dispose();
 
 			if (res == DialogResult.OK)
 			{
 				this.Cursor = Cursors.WaitCursor;
 				String res1 = "", res2 = "";
 				String e1 = "", e2 = "";
-				if (hasbegintime == true)
+				if (beginmissing == true)
 				{
 					try
 					{
@@ -557,7 +557,7 @@ namespace Employment
 					}
 					catch (Exception e11) { e1 = e11.Message; }
 				}
-				if (hasendtime == true)
+				if (endmissing == true)
 				{
 					try
 					{
@@ -568,9 +568,9 @@ namespace Employment
 				}
 				this.Cursor = Cursors.Default;
 
-				if (hasbegintime == true && res1.IndexOf("<errorCode>0</errorCode>") == -1)
+				if (beginmissing == true && res1.IndexOf("<errorCode>0</errorCode>") == -1)
 					MessageBox.Show(res1, RES.GetString(RES.HEADER_ADD_DELEGACY), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				if (hasendtime == true && res2.IndexOf("<errorCode>0</errorCode>") == -1)
+				if (endmissing == true && res2.IndexOf("<errorCode>0</errorCode>") == -1)
 					MessageBox.Show(res2, RES.GetString(RES.HEADER_ADD_DELEGACY), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				if (e1 != "")
 				{
@@ -593,11 +593,11 @@ namespace Employment
 			if(this.listViewDelegacy.SelectedItems.Count!=1) {return;}
 			String selectedcardid = this.listViewDelegacy.SelectedItems[0].Name;
 
-			FormDelegacy form2 = new FormDelegacy(true,true,this.formcalendar_delegacy.YEAR,this.formcalendar_delegacy.MONTH);
-			DialogResult res = form2.ShowDialog(this);
-			DateTime newtime1; String newpos1; form2.GetBeginInfo(out newtime1, out newpos1);
-			DateTime newtime2; String newpos2; form2.GetEndInfo(out newtime2, out newpos2);
-			form2.Dispose(); form2 = null;
+			FormDelegacy dlg = new FormDelegacy(true,true,this.formcalendar_delegacy.YEAR,this.formcalendar_delegacy.MONTH);
+			DialogResult res = dlg.ShowDialog(this);
+			DateTime newtime1; String newpos1; dlg.GetBeginInfo(out newtime1, out newpos1);
+			DateTime newtime2; String newpos2; dlg.GetEndInfo(out newtime2, out newpos2);
+			dlg.Dispose();
 
 			if (res == DialogResult.OK)
 			{

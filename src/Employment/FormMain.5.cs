@@ -486,8 +486,8 @@ namespace Employment
 				{
 					DateTimePickerEVENTS[i].Visible = true;
 					ComboBoxEVENTS[i].Visible = true;
-					Button1EVENTS[i].Visible = true;
-					Button2EVENTS[i].Visible = true;
+					ButtonAddEVENTS[i].Visible = true;
+					ButtonDeleteEVENTS[i].Visible = true;
 					GpsEvent gpsEvent = (GpsEvent)gpsEvents[i];
 					DateTimePickerEVENTS[i].Value = gpsEvent.Idopont;
 					// The combo index follows the combo's item order: 3 is driving, 0 is rest.
@@ -498,8 +498,8 @@ namespace Employment
 				{
 					DateTimePickerEVENTS[i].Visible = false;
 					ComboBoxEVENTS[i].Visible = false;
-					Button1EVENTS[i].Visible = false;
-					Button2EVENTS[i].Visible = false;
+					ButtonAddEVENTS[i].Visible = false;
+					ButtonDeleteEVENTS[i].Visible = false;
 				}
 			}
 			this.panelEventsDataEntry.AutoScroll = true;

@@ -50,7 +50,7 @@ namespace Employment
 		/// </summary>
 		private void buttonAddEvent_Click(object sender, EventArgs e)
 		{
-			int index = Array.IndexOf(this.Button1EVENTS, sender);
+			int index = Array.IndexOf(this.ButtonAddEVENTS, sender);
 			int count = this.CountEventRows();
 			if (index < 0 || index >= count || count == EVENTSCOUNT) return;
 			for (int i = count; i > index + 1; i--) this.CopyEventRow(i - 1, i);
@@ -67,7 +67,7 @@ namespace Employment
 		/// </summary>
 		private void buttonDeleteEvent_Click(object sender, EventArgs e)
 		{
-			int index = Array.IndexOf(this.Button2EVENTS, sender);
+			int index = Array.IndexOf(this.ButtonDeleteEVENTS, sender);
 			int count = this.CountEventRows();
 			if (index < 0 || index >= count || count == 1) return;
 			for (int i = index; i < count - 1; i++) this.CopyEventRow(i + 1, i);
@@ -94,8 +94,8 @@ namespace Employment
 		{
 			this.DateTimePickerEVENTS[i].Visible = visible;
 			this.ComboBoxEVENTS[i].Visible = visible;
-			this.Button1EVENTS[i].Visible = visible;
-			this.Button2EVENTS[i].Visible = visible;
+			this.ButtonAddEVENTS[i].Visible = visible;
+			this.ButtonDeleteEVENTS[i].Visible = visible;
 		}
 
 		/// <summary>
@@ -250,9 +250,9 @@ namespace Employment
 
 		/// <summary>
 		/// Uploads the events of the rows (driver, date, time, type) per driver and day as
-		/// button1_Click uploads the event rows, then asks for processing once. The driver is a
-		/// card id or the name as the lists show it; the type is REST, AVAILABILITY, WORK,
-		/// DRIVING or its text in the event lists. A first row that isn't an event is a header.
+		/// buttonUploadEvents_Click uploads the event rows, then asks for processing once. The
+		/// driver is a card id or the name as the lists show it; the type is REST, AVAILABILITY,
+		/// WORK, DRIVING or its text in the event lists. A first row that isn't an event is a header.
 		/// Bad rows and unknown or ambiguous names are listed with the question whether to skip
 		/// them and go on; a driver-day that breaks a CheckEvents rule is skipped and listed with
 		/// its rule's warning.

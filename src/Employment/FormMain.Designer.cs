@@ -21,7 +21,7 @@ namespace Employment
 			this.ToolStripMenuItemSimilarName = new System.Windows.Forms.ToolStripMenuItem();
 			this.sendLogFilesByMailToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.addEventsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.addDataFromExcelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.addEventsFromCsvFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.addEventsFromCsvFile30minWorkToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.addEventFromDailySummaryExcelFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip = new System.Windows.Forms.MenuStrip();
@@ -204,7 +204,7 @@ namespace Employment
 			this.comboBoxEventType30 = new System.Windows.Forms.ComboBox();
 			this.buttonAddEvent30 = new System.Windows.Forms.Button();
 			this.buttonDeleteEvent30 = new System.Windows.Forms.Button();
-			this.button1 = new System.Windows.Forms.Button();
+			this.buttonUploadEvents = new System.Windows.Forms.Button();
 			this.labelFillEventsFromGps = new System.Windows.Forms.Label();
 			this.listViewDelegacyItems = new System.Windows.Forms.ListView();
 			this.listViewDelegacyItemDetail = new System.Windows.Forms.ListView();
@@ -284,11 +284,11 @@ namespace Employment
 			this.addEventsToolStripMenuItem.Name = "addEventsToolStripMenuItem";
 			this.addEventsToolStripMenuItem.Text = "Add &events";
 			// 
-			// addDataFromExcelToolStripMenuItem
+			// addEventsFromCsvFileToolStripMenuItem
 			// 
-			this.addDataFromExcelToolStripMenuItem.Name = "addDataFromExcelToolStripMenuItem";
-			this.addDataFromExcelToolStripMenuItem.Text = "From &CSV file...";
-			this.addDataFromExcelToolStripMenuItem.Click += new System.EventHandler(this.addDataFromExcelToolStripMenuItem_Click);
+			this.addEventsFromCsvFileToolStripMenuItem.Name = "addEventsFromCsvFileToolStripMenuItem";
+			this.addEventsFromCsvFileToolStripMenuItem.Text = "From &CSV file...";
+			this.addEventsFromCsvFileToolStripMenuItem.Click += new System.EventHandler(this.addEventsFromCsvFileToolStripMenuItem_Click);
 			// 
 			// addEventsFromCsvFile30minWorkToolStripMenuItem
 			// 
@@ -304,7 +304,7 @@ namespace Employment
 			this.programToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.addDriverToolStripMenuItem, this.ToolStripMenuItemSimilarName, this.sendLogFilesByMailToolStripMenuItem});
 			this.addEventsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.addDataFromExcelToolStripMenuItem, this.addEventsFromCsvFile30minWorkToolStripMenuItem, this.addEventFromDailySummaryExcelFileToolStripMenuItem});
+				this.addEventsFromCsvFileToolStripMenuItem, this.addEventsFromCsvFile30minWorkToolStripMenuItem, this.addEventFromDailySummaryExcelFileToolStripMenuItem});
 			// 
 			// menuStrip
 			// 
@@ -1700,13 +1700,13 @@ namespace Employment
 			this.buttonDeleteEvent30.Text = "-";
 			this.buttonDeleteEvent30.Click += new System.EventHandler(this.buttonDeleteEvent_Click);
 			// 
-			// button1
+			// buttonUploadEvents
 			// 
-			this.button1.Location = new System.Drawing.Point(345, 266);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(260, 30);
-			this.button1.Text = "Upload the events for the selected days";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.buttonUploadEvents.Location = new System.Drawing.Point(345, 266);
+			this.buttonUploadEvents.Name = "buttonUploadEvents";
+			this.buttonUploadEvents.Size = new System.Drawing.Size(260, 30);
+			this.buttonUploadEvents.Text = "Upload the events for the selected days";
+			this.buttonUploadEvents.Click += new System.EventHandler(this.buttonUploadEvents_Click);
 			// 
 			// labelFillEventsFromGps
 			// 
@@ -1920,7 +1920,7 @@ namespace Employment
 			this.tabPageDataEntry.Controls.Add(this.checkBoxNoEntryDataDataEntry);
 			this.tabPageDataEntry.Controls.Add(this.formcalendar_dataentry);
 			this.tabPageDataEntry.Controls.Add(this.panelEventsDataEntry);
-			this.tabPageDataEntry.Controls.Add(this.button1);
+			this.tabPageDataEntry.Controls.Add(this.buttonUploadEvents);
 			this.tabPageDataEntry.Controls.Add(this.labelFillEventsFromGps);
 			this.tabPageDelegacy.Controls.Add(this.listViewDelegacy);
 			this.tabPageDelegacy.Controls.Add(this.checkBoxExitedDelegacy);
@@ -2096,7 +2096,7 @@ namespace Employment
 		private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemSimilarName;
 		private System.Windows.Forms.ToolStripMenuItem sendLogFilesByMailToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem addEventsToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem addDataFromExcelToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem addEventsFromCsvFileToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem addEventsFromCsvFile30minWorkToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem addEventFromDailySummaryExcelFileToolStripMenuItem;
 		private System.Windows.Forms.MenuStrip menuStrip;
@@ -2277,7 +2277,7 @@ namespace Employment
 		private System.Windows.Forms.ComboBox comboBoxEventType30;
 		private System.Windows.Forms.Button buttonAddEvent30;
 		private System.Windows.Forms.Button buttonDeleteEvent30;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button buttonUploadEvents;
 		private System.Windows.Forms.Label labelFillEventsFromGps;
 		private System.Windows.Forms.Label labelDailyCharge;
 		private System.Windows.Forms.NumericUpDown numericUpDownDailyCharge;

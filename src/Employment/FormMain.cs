@@ -78,8 +78,8 @@ namespace Employment
 		/// </summary>
 		private   DateTimePicker[]  DateTimePickerEVENTS = new DateTimePicker[EVENTSCOUNT];
 		private   ComboBox[]        ComboBoxEVENTS       = new ComboBox[EVENTSCOUNT];
-		private   Button[]          Button1EVENTS        = new Button[EVENTSCOUNT];
-		private   Button[]          Button2EVENTS        = new Button[EVENTSCOUNT];
+		private   Button[]          ButtonAddEVENTS      = new Button[EVENTSCOUNT];
+		private   Button[]          ButtonDeleteEVENTS   = new Button[EVENTSCOUNT];
 
 		// ---------------------------------------------------------------------
 
@@ -156,7 +156,7 @@ namespace Employment
 
 			// The INI takes its name from the executable, e.g. Employment.exe gives PathAPPDATA +
 			// "Employment.ini". The template file below follows the same rule.
-			FileAPPINI = PathAPPDATA + Path.ChangeExtension(Path.GetFileName((Application.ExecutablePath)), ".ini");
+			FileAPPINI = PathAPPDATA + Path.ChangeExtension(Path.GetFileName(Application.ExecutablePath), ".ini");
 
 			// Employment
 
@@ -164,7 +164,7 @@ namespace Employment
 
 			// Template betöltése
 
-			String TemplateNameForFile = PathAPPDATA + Path.ChangeExtension(Path.GetFileName((Application.ExecutablePath)), ".template");
+			String TemplateNameForFile = PathAPPDATA + Path.ChangeExtension(Path.GetFileName(Application.ExecutablePath), ".template");
 
 			DET = new DataEntryTemplate(TemplateNameForFile);
 
@@ -305,17 +305,12 @@ namespace Employment
 			// Több CURL is futhasson egyszerre
 			ServicePointManager.DefaultConnectionLimit = 6;
 
-			SecurityProtocolType securityProtocolType1, securityProtocolType2;
-
 			// Both flags are assigned together, replacing the default protocol set, so any
 			// protocol not listed is no longer offered.
 			try
             {
-				securityProtocolType1 = SecurityProtocolType.Tls11;
-				securityProtocolType2 = SecurityProtocolType.Tls12;
-
 				ServicePointManager.SecurityProtocol =
-					securityProtocolType1 | securityProtocolType2;
+					SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             }
             catch {}
 
@@ -345,7 +340,7 @@ namespace Employment
 			toolStripStatusLabel.Text = "";
 			toolStripStatusLabel.Visible = true;
 
-			ServicePointManager.ServerCertificateValidationCallback = (sender2, certificate, chain, sslPolicyErrors) => { return sslPolicyErrors == SslPolicyErrors.None; };
+			ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, sslPolicyErrors) => { return sslPolicyErrors == SslPolicyErrors.None; };
 
 			// Inicializálás
 
@@ -415,69 +410,69 @@ namespace Employment
 			ComboBoxEVENTS[28] = this.comboBoxEventType29;
 			ComboBoxEVENTS[29] = this.comboBoxEventType30;
 
-			Button1EVENTS[0] = this.buttonAddEvent01;
-			Button1EVENTS[1] = this.buttonAddEvent02;
-			Button1EVENTS[2] = this.buttonAddEvent03;
-			Button1EVENTS[3] = this.buttonAddEvent04;
-			Button1EVENTS[4] = this.buttonAddEvent05;
-			Button1EVENTS[5] = this.buttonAddEvent06;
-			Button1EVENTS[6] = this.buttonAddEvent07;
-			Button1EVENTS[7] = this.buttonAddEvent08;
-			Button1EVENTS[8] = this.buttonAddEvent09;
-			Button1EVENTS[9] = this.buttonAddEvent10;
-			Button1EVENTS[10] = this.buttonAddEvent11;
-			Button1EVENTS[11] = this.buttonAddEvent12;
-			Button1EVENTS[12] = this.buttonAddEvent13;
-			Button1EVENTS[13] = this.buttonAddEvent14;
-			Button1EVENTS[14] = this.buttonAddEvent15;
-			Button1EVENTS[15] = this.buttonAddEvent16;
-			Button1EVENTS[16] = this.buttonAddEvent17;
-			Button1EVENTS[17] = this.buttonAddEvent18;
-			Button1EVENTS[18] = this.buttonAddEvent19;
-			Button1EVENTS[19] = this.buttonAddEvent20;
-			Button1EVENTS[20] = this.buttonAddEvent21;
-			Button1EVENTS[21] = this.buttonAddEvent22;
-			Button1EVENTS[22] = this.buttonAddEvent23;
-			Button1EVENTS[23] = this.buttonAddEvent24;
-			Button1EVENTS[24] = this.buttonAddEvent25;
-			Button1EVENTS[25] = this.buttonAddEvent26;
-			Button1EVENTS[26] = this.buttonAddEvent27;
-			Button1EVENTS[27] = this.buttonAddEvent28;
-			Button1EVENTS[28] = this.buttonAddEvent29;
-			Button1EVENTS[29] = this.buttonAddEvent30;
+			ButtonAddEVENTS[0] = this.buttonAddEvent01;
+			ButtonAddEVENTS[1] = this.buttonAddEvent02;
+			ButtonAddEVENTS[2] = this.buttonAddEvent03;
+			ButtonAddEVENTS[3] = this.buttonAddEvent04;
+			ButtonAddEVENTS[4] = this.buttonAddEvent05;
+			ButtonAddEVENTS[5] = this.buttonAddEvent06;
+			ButtonAddEVENTS[6] = this.buttonAddEvent07;
+			ButtonAddEVENTS[7] = this.buttonAddEvent08;
+			ButtonAddEVENTS[8] = this.buttonAddEvent09;
+			ButtonAddEVENTS[9] = this.buttonAddEvent10;
+			ButtonAddEVENTS[10] = this.buttonAddEvent11;
+			ButtonAddEVENTS[11] = this.buttonAddEvent12;
+			ButtonAddEVENTS[12] = this.buttonAddEvent13;
+			ButtonAddEVENTS[13] = this.buttonAddEvent14;
+			ButtonAddEVENTS[14] = this.buttonAddEvent15;
+			ButtonAddEVENTS[15] = this.buttonAddEvent16;
+			ButtonAddEVENTS[16] = this.buttonAddEvent17;
+			ButtonAddEVENTS[17] = this.buttonAddEvent18;
+			ButtonAddEVENTS[18] = this.buttonAddEvent19;
+			ButtonAddEVENTS[19] = this.buttonAddEvent20;
+			ButtonAddEVENTS[20] = this.buttonAddEvent21;
+			ButtonAddEVENTS[21] = this.buttonAddEvent22;
+			ButtonAddEVENTS[22] = this.buttonAddEvent23;
+			ButtonAddEVENTS[23] = this.buttonAddEvent24;
+			ButtonAddEVENTS[24] = this.buttonAddEvent25;
+			ButtonAddEVENTS[25] = this.buttonAddEvent26;
+			ButtonAddEVENTS[26] = this.buttonAddEvent27;
+			ButtonAddEVENTS[27] = this.buttonAddEvent28;
+			ButtonAddEVENTS[28] = this.buttonAddEvent29;
+			ButtonAddEVENTS[29] = this.buttonAddEvent30;
 
-			Button2EVENTS[0] = this.buttonDeleteEvent01;
-			Button2EVENTS[1] = this.buttonDeleteEvent02;
-			Button2EVENTS[2] = this.buttonDeleteEvent03;
-			Button2EVENTS[3] = this.buttonDeleteEvent04;
-			Button2EVENTS[4] = this.buttonDeleteEvent05;
-			Button2EVENTS[5] = this.buttonDeleteEvent06;
-			Button2EVENTS[6] = this.buttonDeleteEvent07;
-			Button2EVENTS[7] = this.buttonDeleteEvent08;
-			Button2EVENTS[8] = this.buttonDeleteEvent09;
-			Button2EVENTS[9] = this.buttonDeleteEvent10;
-			Button2EVENTS[10] = this.buttonDeleteEvent11;
-			Button2EVENTS[11] = this.buttonDeleteEvent12;
-			Button2EVENTS[12] = this.buttonDeleteEvent13;
-			Button2EVENTS[13] = this.buttonDeleteEvent14;
-			Button2EVENTS[14] = this.buttonDeleteEvent15;
-			Button2EVENTS[15] = this.buttonDeleteEvent16;
-			Button2EVENTS[16] = this.buttonDeleteEvent17;
-			Button2EVENTS[17] = this.buttonDeleteEvent18;
-			Button2EVENTS[18] = this.buttonDeleteEvent19;
-			Button2EVENTS[19] = this.buttonDeleteEvent20;
-			Button2EVENTS[20] = this.buttonDeleteEvent21;
-			Button2EVENTS[21] = this.buttonDeleteEvent22;
-			Button2EVENTS[22] = this.buttonDeleteEvent23;
-			Button2EVENTS[23] = this.buttonDeleteEvent24;
-			Button2EVENTS[24] = this.buttonDeleteEvent25;
-			Button2EVENTS[25] = this.buttonDeleteEvent26;
-			Button2EVENTS[26] = this.buttonDeleteEvent27;
-			Button2EVENTS[27] = this.buttonDeleteEvent28;
-			Button2EVENTS[28] = this.buttonDeleteEvent29;
-			Button2EVENTS[29] = this.buttonDeleteEvent30;
+			ButtonDeleteEVENTS[0] = this.buttonDeleteEvent01;
+			ButtonDeleteEVENTS[1] = this.buttonDeleteEvent02;
+			ButtonDeleteEVENTS[2] = this.buttonDeleteEvent03;
+			ButtonDeleteEVENTS[3] = this.buttonDeleteEvent04;
+			ButtonDeleteEVENTS[4] = this.buttonDeleteEvent05;
+			ButtonDeleteEVENTS[5] = this.buttonDeleteEvent06;
+			ButtonDeleteEVENTS[6] = this.buttonDeleteEvent07;
+			ButtonDeleteEVENTS[7] = this.buttonDeleteEvent08;
+			ButtonDeleteEVENTS[8] = this.buttonDeleteEvent09;
+			ButtonDeleteEVENTS[9] = this.buttonDeleteEvent10;
+			ButtonDeleteEVENTS[10] = this.buttonDeleteEvent11;
+			ButtonDeleteEVENTS[11] = this.buttonDeleteEvent12;
+			ButtonDeleteEVENTS[12] = this.buttonDeleteEvent13;
+			ButtonDeleteEVENTS[13] = this.buttonDeleteEvent14;
+			ButtonDeleteEVENTS[14] = this.buttonDeleteEvent15;
+			ButtonDeleteEVENTS[15] = this.buttonDeleteEvent16;
+			ButtonDeleteEVENTS[16] = this.buttonDeleteEvent17;
+			ButtonDeleteEVENTS[17] = this.buttonDeleteEvent18;
+			ButtonDeleteEVENTS[18] = this.buttonDeleteEvent19;
+			ButtonDeleteEVENTS[19] = this.buttonDeleteEvent20;
+			ButtonDeleteEVENTS[20] = this.buttonDeleteEvent21;
+			ButtonDeleteEVENTS[21] = this.buttonDeleteEvent22;
+			ButtonDeleteEVENTS[22] = this.buttonDeleteEvent23;
+			ButtonDeleteEVENTS[23] = this.buttonDeleteEvent24;
+			ButtonDeleteEVENTS[24] = this.buttonDeleteEvent25;
+			ButtonDeleteEVENTS[25] = this.buttonDeleteEvent26;
+			ButtonDeleteEVENTS[26] = this.buttonDeleteEvent27;
+			ButtonDeleteEVENTS[27] = this.buttonDeleteEvent28;
+			ButtonDeleteEVENTS[28] = this.buttonDeleteEvent29;
+			ButtonDeleteEVENTS[29] = this.buttonDeleteEvent30;
 
-			int EVENTHEIGHT = 6;
+			int EVENTTOP = 6;
 
 			// Each row is placed 28 pixels below the previous one, starting at y = 6. Row i sits
 			// at 6 + 28 * i, so the 30th row (i = 29) lands at y = 818. Combo boxes and buttons
@@ -493,13 +488,13 @@ namespace Employment
 				// start with that type.
 				ComboBoxEVENTS[i].SelectedIndex = 1;
 
-				DateTimePickerEVENTS[i].Location = new Point(12, EVENTHEIGHT);
-				ComboBoxEVENTS[i].Location = new Point(78, EVENTHEIGHT - 1);
+				DateTimePickerEVENTS[i].Location = new Point(12, EVENTTOP);
+				ComboBoxEVENTS[i].Location = new Point(78, EVENTTOP - 1);
 
-				Button1EVENTS[i].Location = new Point(205, EVENTHEIGHT - 1);
-				Button2EVENTS[i].Location = new Point(231, EVENTHEIGHT - 1);
+				ButtonAddEVENTS[i].Location = new Point(205, EVENTTOP - 1);
+				ButtonDeleteEVENTS[i].Location = new Point(231, EVENTTOP - 1);
 
-				EVENTHEIGHT += 28;
+				EVENTTOP += 28;
 			}
 
 			toolStripLabelTemplateName.Text = "";
@@ -572,7 +567,7 @@ namespace Employment
 			// NumericUpDown.Value throws ArgumentOutOfRangeException when the INI value lies
 			// outside the control's Minimum and Maximum. The same applies to the daily charge and
 			// the two limits above.
-			this.numericUpDownMinLongWork.Value = (decimal)MINLONGWORK;
+			this.numericUpDownMinLongWork.Value = MINLONGWORK;
 
 			// Index 0 is selected before the sum entry is added, so the country list must already
 			// hold at least one item at this point, or this line throws. The sum entry always ends

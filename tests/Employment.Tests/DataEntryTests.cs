@@ -53,7 +53,7 @@ namespace Employment.Tests
 			h.Call("ShowFirstEvent");
 			for (int i = 0; i < rows.Length; i++)
 			{
-				if (i > 0) h.Get<Button[]>("Button1EVENTS")[i - 1].PerformClick();
+				if (i > 0) h.Get<Button[]>("ButtonAddEVENTS")[i - 1].PerformClick();
 				Pickers(h)[i].Value = Day1 + TimeSpan.Parse(rows[i].Split(' ')[0]);
 				Combos(h)[i].SelectedIndex = int.Parse(rows[i].Split(' ')[1]);
 			}
@@ -137,7 +137,7 @@ namespace Employment.Tests
 				Assert.Equal(new[] { "00:00 1" }, Rows(h));
 				PickDriverAndDays(h, 0, 1);
 				SetRows(h, "06:00 3", "10:00 2", "11:00 0");
-				h.AnswerDialogs(f => false, () => h.Call("button1_Click", null, EventArgs.Empty));
+				h.AnswerDialogs(f => false, () => h.Call("buttonUploadEvents_Click", null, EventArgs.Empty));
 				Assert.Equal(new[] { Text(h, "INFO_UPLOAD_DATA") }, h.Messages);
 				Assert.Equal(2, Uploads(h).Length);
 				foreach (int day in new[] { 0, 1 })
@@ -285,7 +285,7 @@ namespace Employment.Tests
 		{
 			using (TestHost h = Start())
 			{
-				Button[] add = h.Get<Button[]>("Button1EVENTS"), delete = h.Get<Button[]>("Button2EVENTS");
+				Button[] add = h.Get<Button[]>("ButtonAddEVENTS"), delete = h.Get<Button[]>("ButtonDeleteEVENTS");
 				SetRows(h, "06:00 3", "10:00 0");
 				add[0].PerformClick();
 				Assert.Equal(new[] { "06:00 3", "06:01 3", "10:00 0" }, Rows(h));
