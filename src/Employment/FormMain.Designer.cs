@@ -37,7 +37,7 @@ namespace Employment
 			this.createDelegacyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.modifyDelegacyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.contextMenuStripDelegacy = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.checkMissingDataToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.checkMissingDataToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.exportCsvDriversWithStaysToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.exportCsvDriversWithStaysEveryLineToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.pdfSelectedDriverToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -377,11 +377,11 @@ namespace Employment
 				this.createDelegacyToolStripMenuItem, this.modifyDelegacyToolStripMenuItem});
 			this.contextMenuStripDelegacy.Name = "contextMenuStripDelegacy";
 			// 
-			// checkMissingDataToolStripMenuItem1
+			// checkMissingDataToolStripMenuItem
 			// 
-			this.checkMissingDataToolStripMenuItem1.Name = "checkMissingDataToolStripMenuItem1";
-			this.checkMissingDataToolStripMenuItem1.Text = "Check &missing data of every driver";
-			this.checkMissingDataToolStripMenuItem1.Click += new System.EventHandler(this.checkMissingDataToolStripMenuItem1_Click);
+			this.checkMissingDataToolStripMenuItem.Name = "checkMissingDataToolStripMenuItem";
+			this.checkMissingDataToolStripMenuItem.Text = "Check &missing data of every driver";
+			this.checkMissingDataToolStripMenuItem.Click += new System.EventHandler(this.checkMissingDataToolStripMenuItem_Click);
 			// 
 			// exportCsvDriversWithStaysToolStripMenuItem
 			// 
@@ -446,7 +446,7 @@ namespace Employment
 			// contextMenuStripExportDeutschlandToCsv
 			// 
 			this.contextMenuStripExportDeutschlandToCsv.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.checkMissingDataToolStripMenuItem1, this.exportCsvDriversWithStaysToolStripMenuItem, this.exportCsvDriversWithStaysEveryLineToolStripMenuItem, this.pdfSelectedDriverToolStripMenuItem, this.pdfSelectedDriverEveryLineToolStripMenuItem, this.pdfEveryDriverToolStripMenuItem, this.pdfDriversWithStaysToolStripMenuItem, this.pdfDriversWithStaysEveryLineToolStripMenuItem, this.pdfEveryDriverFileEachToolStripMenuItem, this.pdfDriversWithStaysFileEachToolStripMenuItem, this.pdfDriversWithStaysEveryLineFileEachToolStripMenuItem});
+				this.checkMissingDataToolStripMenuItem, this.exportCsvDriversWithStaysToolStripMenuItem, this.exportCsvDriversWithStaysEveryLineToolStripMenuItem, this.pdfSelectedDriverToolStripMenuItem, this.pdfSelectedDriverEveryLineToolStripMenuItem, this.pdfEveryDriverToolStripMenuItem, this.pdfDriversWithStaysToolStripMenuItem, this.pdfDriversWithStaysEveryLineToolStripMenuItem, this.pdfEveryDriverFileEachToolStripMenuItem, this.pdfDriversWithStaysFileEachToolStripMenuItem, this.pdfDriversWithStaysEveryLineFileEachToolStripMenuItem});
 			this.contextMenuStripExportDeutschlandToCsv.Name = "contextMenuStripExportDeutschlandToCsv";
 			this.contextMenuStripExportDeutschlandToCsv.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStripExportDeutschlandToCsv_Opening);
 			// 
@@ -2112,7 +2112,7 @@ namespace Employment
 		private System.Windows.Forms.ToolStripMenuItem createDelegacyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem modifyDelegacyToolStripMenuItem;
 		private System.Windows.Forms.ContextMenuStrip contextMenuStripDelegacy;
-		private System.Windows.Forms.ToolStripMenuItem checkMissingDataToolStripMenuItem1;
+		private System.Windows.Forms.ToolStripMenuItem checkMissingDataToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem exportCsvDriversWithStaysToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem exportCsvDriversWithStaysEveryLineToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem pdfSelectedDriverToolStripMenuItem;

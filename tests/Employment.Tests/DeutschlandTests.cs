@@ -104,7 +104,7 @@ namespace Employment.Tests
 			using (TestHost h = new TestHost(Data))
 			{
 				ListView drivers = h.Get<ListView>("listViewDeutschland");
-				h.Call("checkMissingDataToolStripMenuItem1_Click", null, EventArgs.Empty);
+				h.Call("checkMissingDataToolStripMenuItem_Click", null, EventArgs.Empty);
 				Assert.Equal(new[] { false, true, false }, new[] { "C1", "C2", "C3" }.Select(c => drivers.Items[c].Font.Underline).ToArray());
 
 				h.Call("ReloadDeutschlandItems", "C2", Y, M);

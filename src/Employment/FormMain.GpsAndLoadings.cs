@@ -185,7 +185,7 @@ namespace Employment
 			return str;
 		}
 
-		private void checkMissingDataToolStripMenuItem1_Click(object sender, EventArgs e)
+		private void checkMissingDataToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			try
 			{

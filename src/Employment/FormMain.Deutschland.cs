@@ -217,7 +217,7 @@ namespace Employment
 
 		/// <summary>
 		/// Reloads the driver cardid, or every driver of listViewDeutschland for "" (selected in
-		/// turn as checkMissingDataToolStripMenuItem1_Click does), and returns each driver's card
+		/// turn as checkMissingDataToolStripMenuItem_Click does), and returns each driver's card
 		/// ID with its rows: one per stay, or with detailed one per line of a stay. onlyWithStays
 		/// leaves out the drivers without a stay.
 		/// </summary>
